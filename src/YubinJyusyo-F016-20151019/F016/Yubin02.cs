@@ -887,83 +887,88 @@ namespace F016
 				sc.aBeep();
 				return;
 			}else{
+				sub_DataFileOpen();
+			}
+		}
 
-				//Afiライセンス等設定
-				gYdataFolderFile = gApliExeFolder+"Yubin.ard";
-				gJdataFolderFile = gApliExeFolder+"Jigyo.ard";
+		// ***************************************************************************
+		private void sub_DataFileOpen()
+		{
+			//Afiライセンス等設定
+			gYdataFolderFile = gApliExeFolder+"Yubin.ard";
+			gJdataFolderFile = gApliExeFolder+"Jigyo.ard";
+			sc.aAfiSet(gArcInfoFolder, "MainInfo.Afi",15);
+			sc.aAfiWriteM_Chk("AplName",gAplName);
+			sc.aAfiWriteM_Chk("AplVer06",gAplVer06);
+			sc.aAfiWriteM_Chk("AplVer12",gAplVer12);
+			sc.aAfiWriteM_Chk("Copyright",gCopyright);
+
+			//データファイル確認
+			if(sc.FileSize(gYdataFolderFile) < 1000000){
+				sub_ErrMessDisp("郵便ファイルが見つかりません。");
+				panelMain.Enabled = false;
+				labelMini1.Enabled = false;
+				labelMini2.Enabled = false;
+				sc.aBeep();
+				return;
+			}else if(sc.FileSize(gJdataFolderFile) < 1000000){
+				sub_ErrMessDisp("事業所ファイルが見つかりません。");
+				panelMain.Enabled = false;
+				labelMini1.Enabled = false;
+				labelMini2.Enabled = false;
+				sc.aBeep();
+				return;
+			}else{
+
+				//使用するファイルの設定
+				sub_DbSet(2);					//事業所
+				string wRecord = sf.DbInfoGet(17,6);
+				gJigyoJstartRec = sc.aCnvToInt32(wRecord);
+				sf.DbDataGet(47,gFildD);
+				gJigyoNstartRec = sc.aCnvToInt32(sc.aRightM(gFildD[6], 6))+1;
+				sub_DbSet(1);					//郵便番号
+				sub_AfiRead();					//オプション読込
+				sub_AfiRead_Set();				//オプション内容によるフォームの変更
+
 				sc.aAfiSet(gArcInfoFolder, "MainInfo.Afi",15);
-				sc.aAfiWriteM_Chk("AplName",gAplName);
-				sc.aAfiWriteM_Chk("AplVer06",gAplVer06);
-				sc.aAfiWriteM_Chk("AplVer12",gAplVer12);
-				sc.aAfiWriteM_Chk("Copyright",gCopyright);
 
-				//データファイル確認
-				if(sc.FileSize(gYdataFolderFile) < 1000000){
-					sub_ErrMessDisp("郵便ファイルが見つかりません。");
+				//郵便番号日付 & AplVer06
+				string wDate = sf.DbInfoGet(1,10).Trim();
+				sc.aAfiWriteM("JDate",wDate);
+				string DataAplVer06 = sf.DbInfoGet(11,6).Trim();
+				if(DataAplVer06 != gAplVer06) {
+					sub_ErrMessDisp("辞書ファイルのバージョンが一致しません。");
 					panelMain.Enabled = false;
 					labelMini1.Enabled = false;
 					labelMini2.Enabled = false;
 					sc.aBeep();
-					return;
-				}else if(sc.FileSize(gJdataFolderFile) < 1000000){
-					sub_ErrMessDisp("事業所ファイルが見つかりません。");
-					panelMain.Enabled = false;
-					labelMini1.Enabled = false;
-					labelMini2.Enabled = false;
-					sc.aBeep();
-					return;
-				}else{
-
-					//使用するファイルの設定
-					sub_DbSet(2);					//事業所
-					string wRecord = sf.DbInfoGet(17,6);
-					gJigyoJstartRec = sc.aCnvToInt32(wRecord);
-					sf.DbDataGet(47,gFildD);
-					gJigyoNstartRec = sc.aCnvToInt32(sc.aRightM(gFildD[6], 6))+1;
-					sub_DbSet(1);					//郵便番号
-					sub_AfiRead();					//オプション読込
-					sub_AfiRead_Set();				//オプション内容によるフォームの変更
-
-					sc.aAfiSet(gArcInfoFolder, "MainInfo.Afi",15);
-
-					//郵便番号日付 & AplVer06
-					string wDate = sf.DbInfoGet(1,10).Trim();
-					sc.aAfiWriteM("JDate",wDate);
-					string DataAplVer06 = sf.DbInfoGet(11,6).Trim();
-					if(DataAplVer06 != gAplVer06) {
-						sub_ErrMessDisp("辞書ファイルのバージョンが一致しません。");
-						panelMain.Enabled = false;
-						labelMini1.Enabled = false;
-						labelMini2.Enabled = false;
-						sc.aBeep();
-						return;				
-					}
-
-					// 県名リスト listBox1 
-					listBox1.Items.Clear();
-					for( int i=1; i<=47 ;i++) { 
-						sf.DbDataGet(i,gFildD);
-						listBox1.Items.Add(gFildD[6] + sc.aRightSpaOverCut(gFildD[3],20));
-						if(i == 1){
-							gCityRecS = sc.aCnvToInt32(sc.aLeftM(sc.aRightM(gFildD[6], 12), 6));		//前半6文字)(後半6文字)
-						}else if(i == 47){
-							gCityRecE = sc.aCnvToInt32(sc.aRightM(gFildD[6], 6));
-						}
-					}
-					if(listBox1.Items.Count > 0) {
-						int hIndex = gStartKenIndex;
-						if(hIndex < 0){
-							hIndex = 0;
-						}
-						if(hIndex > listBox1.Items.Count-1){
-							hIndex = listBox1.Items.Count-1;
-						}
-						listBox1.SetSelected(hIndex,true);
-					}
-
-					//資源制限チェック
-					sub_YubinFormCut(1);
+					return;				
 				}
+
+				// 県名リスト listBox1 
+				listBox1.Items.Clear();
+				for( int i=1; i<=47 ;i++) { 
+					sf.DbDataGet(i,gFildD);
+					listBox1.Items.Add(gFildD[6] + sc.aRightSpaOverCut(gFildD[3],20));
+					if(i == 1){
+						gCityRecS = sc.aCnvToInt32(sc.aLeftM(sc.aRightM(gFildD[6], 12), 6));		//前半6文字)(後半6文字)
+					}else if(i == 47){
+						gCityRecE = sc.aCnvToInt32(sc.aRightM(gFildD[6], 6));
+					}
+				}
+				if(listBox1.Items.Count > 0) {
+					int hIndex = gStartKenIndex;
+					if(hIndex < 0){
+						hIndex = 0;
+					}
+					if(hIndex > listBox1.Items.Count-1){
+						hIndex = listBox1.Items.Count-1;
+					}
+					listBox1.SetSelected(hIndex,true);
+				}
+
+				//資源制限チェック
+				sub_YubinFormCut(1);
 			}
 		}
 
