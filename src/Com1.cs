@@ -1964,6 +1964,10 @@ namespace Com1
             int s4Z = q1 - (z1 - 1) * gBlockRecSu;
             
             int sI1 = gDataStr + s1Z + gRecByte * (s4Z - 1);
+            if (s4Z + UnitRecSu - 1 > gBlockRecSu)
+            {
+                return true;    // ブロックをまたぐ単位は、レコードごとに調べる
+            }
 
 
             string sc1 = FileByteRead(sI1, q2 - 1, gFname);
