@@ -15,8 +15,11 @@ namespace Com1
         string sData1;
 
         // Impoort API-DLL
-        [DllImport("user32.dll")]
-        private static extern int MessageBeep(uint n);
+        private static int MessageBeep(uint n)
+        {
+            System.Media.SystemSounds.Beep.Play();
+            return 1;
+        }
 
 		public string sf
 		{
