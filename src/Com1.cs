@@ -1903,7 +1903,7 @@ namespace Com1
                                 {
                                     case 11:
 
-                                        s4 = sc.aInstr(sc2, sKen);
+                                        s4 = sc2.LastIndexOf(sKen, StringComparison.Ordinal) + 1;
                                         if (s4 > 0)
                                         {
                                             if (sc1.Length == (s4 + iD9 - 1))
