@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -285,16 +286,9 @@ namespace Com1
 
 		public string aAfiReadM(string key, string def, int maxLen)
 		{
-			string sz = "";
-			foreach (string sLine in sub_AfiLines())
-			{
-				int ij = aInstr(sLine, "=");
-				if (ij >= 2 && sLine.Substring(0, ij - 1).Trim() == key)
-				{
-					sz = sLine.Substring(ij).Trim();
-					break;
-				}
-			}
+			List<string> aLine = sub_AfiLines();
+			int ix = sub_AfiKeyIndex(aLine, key);
+			string sz = (ix >= 0) ? aLine[ix].Substring(aInstr(aLine[ix], "=")).Trim() : "";
 			if (sz == "")
 			{
 				sz = def;
@@ -332,9 +326,9 @@ namespace Com1
 		public void aAfiWriteM(string key, string value)
 		{
 			//  キーの行を置き換える。無ければ End の前(End が無ければ最後)に加える。
-			System.Collections.Generic.List<string> aLine = sub_AfiLines();
+			List<string> aLine = sub_AfiLines();
 			string sNew = key.PadRight(gAfiKeyB, ' ') + "= " + value;
-			int ix = aLine.FindIndex(s => aInstr(s, "=") >= 2 && s.Substring(0, aInstr(s, "=") - 1).Trim() == key);
+			int ix = sub_AfiKeyIndex(aLine, key);
 			if (ix >= 0)
 			{
 				aLine[ix] = sNew;
@@ -347,9 +341,15 @@ namespace Com1
 			File.WriteAllText(gAfiFname, string.Join("\r\n", aLine.ToArray()) + "\r\n", Encoding.Default);
 		}
 
-		private System.Collections.Generic.List<string> sub_AfiLines()
+		//  「キー = 値」の行の位置 (無ければ -1)
+		private int sub_AfiKeyIndex(List<string> aLine, string key)
 		{
-			System.Collections.Generic.List<string> aLine = new System.Collections.Generic.List<string>();
+			return aLine.FindIndex(s => aInstr(s, "=") >= 2 && s.Substring(0, aInstr(s, "=") - 1).Trim() == key);
+		}
+
+		private List<string> sub_AfiLines()
+		{
+			List<string> aLine = new List<string>();
 			if (FileAriCheck(gAfiFname))
 			{
 				aLine.AddRange(File.ReadAllLines(gAfiFname, Encoding.Default));

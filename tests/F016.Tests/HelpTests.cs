@@ -9,11 +9,6 @@ using Xunit;
 [Collection("UI")]
 public class HelpTests
 {
-	static T C<T>(Form f, string name)
-	{
-		return Ui.Get<T>(f, name);
-	}
-
 	// Leaves the request as Set01.sub_HelpFormOpen does, with the folder of the file to show, and opens the help.
 	static X_Help2 Open(string folder, string file = "HelpM2.art")
 	{
@@ -35,7 +30,7 @@ public class HelpTests
 
 	static bool HasColour(Form h, Color c)
 	{
-		Bitmap b = (Bitmap)C<PictureBox>(h, "picTextDisp").Image;
+		Bitmap b = (Bitmap)Ui.Get<PictureBox>(h, "picTextDisp").Image;
 		for (int y = 0; y < b.Height; y++)
 		{
 			for (int x = 0; x < b.Width; x++)
@@ -60,14 +55,14 @@ public class HelpTests
 			Assert.Equal("ヘルプ", h.Text);
 			Assert.True(h.TopMost);
 			Assert.Equal(new Point(50, 50), h.Location);
-			Assert.Equal(" 詳細情報    http://www.helpdesk.example/Page009.htm", C<Label>(h, "laURL1").Text);
-			Assert.Equal(" お問合せ    http://www.helpdesk.example/Toiawa01.htm", C<Label>(h, "laURL2").Text);
-			Assert.True(C<Label>(h, "laURL2").Visible);
+			Assert.Equal(" 詳細情報    http://www.helpdesk.example/Page009.htm", Ui.Get<Label>(h, "laURL1").Text);
+			Assert.Equal(" お問合せ    http://www.helpdesk.example/Toiawa01.htm", Ui.Get<Label>(h, "laURL2").Text);
+			Assert.True(Ui.Get<Label>(h, "laURL2").Visible);
 			Assert.Equal(335, h.Height);
 			string text = (string)Ui.Call(h, "sub_HelpFileReadDisp", Ui.ExeDir + "HelpM2.art");
 			Assert.StartsWith("\r\n<F2><FB><MC><Cb>全国郵便番号・読みがな辞典\r\n", text);
 			int lines = text.Split('\n').Length;
-			Assert.True(C<PictureBox>(h, "picTextDisp").Height > 10 + 12 * (lines - 1));
+			Assert.True(Ui.Get<PictureBox>(h, "picTextDisp").Height > 10 + 12 * (lines - 1));
 			Assert.True(HasColour(h, Color.DarkBlue));
 			Assert.True(HasColour(h, Color.Red));
 			Assert.True(HasColour(h, Color.DarkMagenta));
@@ -94,7 +89,7 @@ public class HelpTests
 				Assert.Contains("エラー発生<CR>", text);
 				Assert.True(HasColour(h, Color.Red));
 				Assert.False(HasColour(h, Color.Blue));
-				Assert.Equal(C<Panel>(h, "panelTextDisp").Height - 1, C<PictureBox>(h, "picTextDisp").Height);
+				Assert.Equal(Ui.Get<Panel>(h, "panelTextDisp").Height - 1, Ui.Get<PictureBox>(h, "picTextDisp").Height);
 				h.Close();
 			});
 		}
@@ -109,8 +104,8 @@ public class HelpTests
 		Ui.Run(() =>
 		{
 			X_Help2 h = Open(Ui.ExeDir);
-			Panel p = C<Panel>(h, "panelTextDisp");
-			PictureBox pic = C<PictureBox>(h, "picTextDisp");
+			Panel p = Ui.Get<Panel>(h, "panelTextDisp");
+			PictureBox pic = Ui.Get<PictureBox>(h, "picTextDisp");
 			Ui.Call(h, "picTextDisp_MouseDown", pic, new MouseEventArgs(MouseButtons.Left, 1, 10, 100, 0));
 			Ui.Call(h, "picTextDisp_MouseMove", pic, new MouseEventArgs(MouseButtons.Left, 0, 10, 40, 0));
 			Assert.Equal(-60, p.AutoScrollPosition.Y);

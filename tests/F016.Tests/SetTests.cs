@@ -9,11 +9,6 @@ using Xunit;
 [Collection("UI")]
 public class SetTests
 {
-	static T C<T>(Form f, string name)
-	{
-		return Ui.Get<T>(f, name);
-	}
-
 	static Set01 Open()
 	{
 		Set01 s = new Set01();
@@ -31,33 +26,33 @@ public class SetTests
 		Ui.Run(() =>
 		{
 			Set01 s = Open();
-			Assert.True(C<RadioButton>(s, "radioFcolor5").Checked);
-			Assert.True(C<CheckBox>(s, "checkTopMost").Checked);
-			Assert.True(C<CheckBox>(s, "checkCopyMoji1").Checked);
-			Assert.False(C<CheckBox>(s, "checkCopyMoji2").Checked);
-			Assert.True(C<RadioButton>(s, "radioCopyMoji3").Checked);
-			Assert.False(C<CheckBox>(s, "checkListRendou").Checked);
-			Assert.True(C<CheckBox>(s, "checkAplRendou").Checked);
-			Assert.False(C<CheckBox>(s, "checkClipCopy").Checked);
-			Assert.True(C<CheckBox>(s, "checkDragCopy").Checked);
-			Assert.True(C<CheckBox>(s, "checkAutoMini").Checked);
-			Assert.Equal("70", C<TextBox>(s, "textTouka").Text);
-			Assert.Equal("郵便ﾌｧｲﾙ ( 2015-09-30日版) ", C<Label>(s, "labelJDate").Text);
-			C<RadioButton>(s, "radioFcolor2").Checked = true;
+			Assert.True(Ui.Get<RadioButton>(s, "radioFcolor5").Checked);
+			Assert.True(Ui.Get<CheckBox>(s, "checkTopMost").Checked);
+			Assert.True(Ui.Get<CheckBox>(s, "checkCopyMoji1").Checked);
+			Assert.False(Ui.Get<CheckBox>(s, "checkCopyMoji2").Checked);
+			Assert.True(Ui.Get<RadioButton>(s, "radioCopyMoji3").Checked);
+			Assert.False(Ui.Get<CheckBox>(s, "checkListRendou").Checked);
+			Assert.True(Ui.Get<CheckBox>(s, "checkAplRendou").Checked);
+			Assert.False(Ui.Get<CheckBox>(s, "checkClipCopy").Checked);
+			Assert.True(Ui.Get<CheckBox>(s, "checkDragCopy").Checked);
+			Assert.True(Ui.Get<CheckBox>(s, "checkAutoMini").Checked);
+			Assert.Equal("70", Ui.Get<TextBox>(s, "textTouka").Text);
+			Assert.Equal("郵便ﾌｧｲﾙ ( 2015-09-30日版) ", Ui.Get<Label>(s, "labelJDate").Text);
+			Ui.Get<RadioButton>(s, "radioFcolor2").Checked = true;
 			Ui.Event(s, "buttonTojiru_Click");
 			Assert.Equal("5", Ui.Setting("FormColor"));
 
 			s = Open();
-			C<RadioButton>(s, "radioFcolor2").Checked = true;
-			C<CheckBox>(s, "checkTopMost").Checked = false;
-			C<CheckBox>(s, "checkCopyMoji2").Checked = true;
-			C<RadioButton>(s, "radioCopyMoji5").Checked = true;
-			C<TextBox>(s, "textTouka").Text = "40";
+			Ui.Get<RadioButton>(s, "radioFcolor2").Checked = true;
+			Ui.Get<CheckBox>(s, "checkTopMost").Checked = false;
+			Ui.Get<CheckBox>(s, "checkCopyMoji2").Checked = true;
+			Ui.Get<RadioButton>(s, "radioCopyMoji5").Checked = true;
+			Ui.Get<TextBox>(s, "textTouka").Text = "40";
 			Ui.Event(s, "buttonKousin_Click");
 			Assert.True(s.IsDisposed);
 
 			Yubin02 f = Ui.OpenMain();
-			Assert.Same(C<PictureBox>(f, "pictureBox2").Image, f.BackgroundImage);
+			Assert.Same(Ui.Get<PictureBox>(f, "pictureBox2").Image, f.BackgroundImage);
 			Assert.False(f.TopMost);
 			Assert.Equal(1, Ui.Get<int>(f, "gJyushyoPlas1"));
 			Assert.Equal(1, Ui.Get<int>(f, "gJyushyoPlas2"));
@@ -76,7 +71,7 @@ public class SetTests
 		Ui.Run(() =>
 		{
 			Set01 s = Open();
-			TextBox t = C<TextBox>(s, "textTouka");
+			TextBox t = Ui.Get<TextBox>(s, "textTouka");
 			KeyPressEventArgs k = new KeyPressEventArgs('\r');
 			Ui.Call(s, "textTouka_KeyPress", t, k);
 			Assert.True(k.Handled);
@@ -101,12 +96,12 @@ public class SetTests
 		Ui.Run(() =>
 		{
 			Set01 s = Open();
-			Assert.False(C<CheckBox>(s, "checkCopyMoji1").Enabled);
-			Assert.False(C<Panel>(s, "panelCopyMoji").Enabled);
-			Assert.False(C<CheckBox>(s, "checkClipCopy").Enabled);
-			Assert.False(C<CheckBox>(s, "checkAplRendou").Enabled);
-			Assert.False(C<CheckBox>(s, "checkDragCopy").Enabled);
-			Assert.True(C<Button>(s, "buttonLicenceFormOpen").Visible);
+			Assert.False(Ui.Get<CheckBox>(s, "checkCopyMoji1").Enabled);
+			Assert.False(Ui.Get<Panel>(s, "panelCopyMoji").Enabled);
+			Assert.False(Ui.Get<CheckBox>(s, "checkClipCopy").Enabled);
+			Assert.False(Ui.Get<CheckBox>(s, "checkAplRendou").Enabled);
+			Assert.False(Ui.Get<CheckBox>(s, "checkDragCopy").Enabled);
+			Assert.True(Ui.Get<Button>(s, "buttonLicenceFormOpen").Visible);
 			Ui.Event(s, "buttonLicenceFormOpen_Click");
 			Assert.False(s.IsDisposed);
 			Assert.Equal("", Ui.Setting("KeyF", "Key", "Licence.Key"));
@@ -135,13 +130,13 @@ public class SetTests
 			Ui.Run(() =>
 			{
 				Set01 s = Open();
-				Assert.False(C<Button>(s, "buttonCopyLnk").Visible);
+				Assert.False(Ui.Get<Button>(s, "buttonCopyLnk").Visible);
 				Ui.Event(s, "labelExeFolder_Click");
 				Assert.Equal(Application.ExecutablePath, Clipboard.GetText());
 				s.Close();
 				File.WriteAllText(lnk, "link");
 				s = Open();
-				Assert.True(C<Button>(s, "buttonCopyLnk").Visible);
+				Assert.True(Ui.Get<Button>(s, "buttonCopyLnk").Visible);
 				Ui.Event(s, "buttonCopyLnk_Click");
 				s.Close();
 			});

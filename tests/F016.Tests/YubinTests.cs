@@ -10,11 +10,6 @@ using Xunit;
 [Collection("UI")]
 public class YubinTests
 {
-	static T C<T>(Form f, string name)
-	{
-		return Ui.Get<T>(f, name);
-	}
-
 	static string Text(Form f, string name)
 	{
 		return Ui.Get<Control>(f, name).Text;
@@ -22,19 +17,19 @@ public class YubinTests
 
 	static void Search(Form f, string yubin)
 	{
-		C<TextBox>(f, "textBoxYu").Text = yubin;
+		Ui.Get<TextBox>(f, "textBoxYu").Text = yubin;
 		Ui.Event(f, "buttonYuKensaku_Click");
 	}
 
 	static void CitySearch(Form f, string text)
 	{
-		C<TextBox>(f, "textBoxCity").Text = text;
+		Ui.Get<TextBox>(f, "textBoxCity").Text = text;
 		Ui.Event(f, "buttonCityKensaku_Click");
 	}
 
 	static string Mess(Form f)
 	{
-		Label l = C<Label>(f, "labelLicenceMess");
+		Label l = Ui.Get<Label>(f, "labelLicenceMess");
 		return (l.Top == 165) ? l.Text : "";
 	}
 
@@ -54,18 +49,18 @@ public class YubinTests
 		{
 			Yubin02 f = Ui.OpenMain();
 			Ui.Call(f, "sub_StartFormPosition", 470, 382, -10, -36);
-			ListBox lb1 = C<ListBox>(f, "listBox1");
+			ListBox lb1 = Ui.Get<ListBox>(f, "listBox1");
 			Assert.Equal(47, lb1.Items.Count);
 			Assert.StartsWith("北海道", lb1.Items[0].ToString());
 			Assert.StartsWith("沖縄県", lb1.Items[46].ToString());
 			Assert.Equal(12, lb1.SelectedIndex);
-			Assert.Equal(3, C<ListBox>(f, "listBox2").Items.Count);
-			Assert.True(C<RadioButton>(f, "radioType2").Checked);
-			Assert.True(C<CheckBox>(f, "checkHanZen").Checked);
-			Assert.True(C<CheckBox>(f, "checkJigyou").Checked);
+			Assert.Equal(3, Ui.Get<ListBox>(f, "listBox2").Items.Count);
+			Assert.True(Ui.Get<RadioButton>(f, "radioType2").Checked);
+			Assert.True(Ui.Get<CheckBox>(f, "checkHanZen").Checked);
+			Assert.True(Ui.Get<CheckBox>(f, "checkJigyou").Checked);
 			Assert.Equal(120, f.Left);
 			Assert.Equal(Screen.PrimaryScreen.Bounds.Height - (382 - 10 - 120), f.Top);
-			Assert.True(C<Panel>(f, "panelMain").Enabled);
+			Assert.True(Ui.Get<Panel>(f, "panelMain").Enabled);
 			f.Close();
 		});
 		Assert.Equal("全国郵便番号・読みがな辞典 - F016", Ui.Setting("AplName"));
@@ -96,8 +91,8 @@ public class YubinTests
 			{
 				Yubin02 f = Ui.OpenMain(cases[i, 0]);
 				Assert.Equal(cases[i, 1], Mess(f));
-				Assert.False(C<Panel>(f, "panelMain").Enabled);
-				Assert.Empty(C<ListBox>(f, "listBox1").Items);
+				Assert.False(Ui.Get<Panel>(f, "panelMain").Enabled);
+				Assert.Empty(Ui.Get<ListBox>(f, "listBox1").Items);
 				f.Close();
 			});
 		}
@@ -110,12 +105,12 @@ public class YubinTests
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
-			Ui.Select(C<ListBox>(f, "listBox1"), "東京都");
-			ListBox lb2 = C<ListBox>(f, "listBox2");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox1"), "東京都");
+			ListBox lb2 = Ui.Get<ListBox>(f, "listBox2");
 			Assert.Equal(3, lb2.Items.Count);
 			Assert.Contains("千代田区", lb2.Items[0].ToString());
 			Ui.Select(lb2, "新宿区");
-			ListBox lb3 = C<ListBox>(f, "listBox3");
+			ListBox lb3 = Ui.Get<ListBox>(f, "listBox3");
 			Assert.Contains("以下に掲載がない場合", lb3.Items[0].ToString());
 			Ui.Select(lb3, "西新宿");
 			Assert.Equal("160-0023", Text(f, "textBoxYu"));
@@ -124,7 +119,7 @@ public class YubinTests
 			Ui.Select(lb3, "以下に掲載がない場合");
 			Assert.Equal("160-0000", Text(f, "textBoxYu"));
 			Assert.Equal("東京都新宿区", Text(f, "textBoxJu1"));
-			C<RadioButton>(f, "radioType2").Checked = true;
+			Ui.Get<RadioButton>(f, "radioType2").Checked = true;
 			Ui.Select(lb3, "西新宿");
 			Assert.Equal("新宿区西新宿", Text(f, "textBoxJu1"));
 			Assert.Equal("ｼﾝｼﾞｭｸｸ　ﾆｼｼﾝｼﾞｭｸ", Text(f, "textBoxJu2"));
@@ -139,26 +134,26 @@ public class YubinTests
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
-			ListBox lb3 = C<ListBox>(f, "listBox3");
-			Ui.Select(C<ListBox>(f, "listBox1"), "大阪府");
-			Ui.Select(C<ListBox>(f, "listBox2"), "大阪市北区");
+			ListBox lb3 = Ui.Get<ListBox>(f, "listBox3");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox1"), "大阪府");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox2"), "大阪市北区");
 			Assert.Equal(3, lb3.Items.Count);		// a prefecture with one office city lists no offices
-			Ui.Select(C<ListBox>(f, "listBox1"), "東京都");
-			Ui.Select(C<ListBox>(f, "listBox2"), "新宿区");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox1"), "東京都");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox2"), "新宿区");
 			Assert.Equal(7 + 1 + 2, lb3.Items.Count);
 			Assert.Contains("Jigyosho", lb3.Items[7].ToString());
 			Ui.Select(lb3, "東京都庁");
 			Assert.Equal("163-8001", Text(f, "textBoxYu"));
 			Assert.Equal("東京都庁", Text(f, "textBoxJu1"));
 			Assert.Equal("ﾄｳｷｮｳﾄﾁｮｳ", Text(f, "textBoxJu2"));
-			C<CheckBox>(f, "checkJyusyo").Checked = true;
-			C<CheckBox>(f, "checkHanZen").Checked = true;
+			Ui.Get<CheckBox>(f, "checkJyusyo").Checked = true;
+			Ui.Get<CheckBox>(f, "checkHanZen").Checked = true;
 			lb3.SelectedIndex = 1;
 			lb3.SelectedIndex = 8;
 			Assert.Equal("東京都新宿区西新宿２丁目８番１号", Text(f, "textBoxJu2"));
-			C<CheckBox>(f, "checkJigyou").Checked = false;
-			Assert.False(C<CheckBox>(f, "checkJyusyo").Checked);
-			Ui.Select(C<ListBox>(f, "listBox2"), "千代田区");
+			Ui.Get<CheckBox>(f, "checkJigyou").Checked = false;
+			Assert.False(Ui.Get<CheckBox>(f, "checkJyusyo").Checked);
+			Ui.Select(Ui.Get<ListBox>(f, "listBox2"), "千代田区");
 			Assert.Equal(7, lb3.Items.Count);
 			f.Close();
 		});
@@ -171,13 +166,13 @@ public class YubinTests
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
-			Ui.Select(C<ListBox>(f, "listBox1"), "東京都");
-			C<CheckBox>(f, "checkList2Sort").Checked = true;
-			ListBox lb2 = C<ListBox>(f, "listBox2");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox1"), "東京都");
+			Ui.Get<CheckBox>(f, "checkList2Sort").Checked = true;
+			ListBox lb2 = Ui.Get<ListBox>(f, "listBox2");
 			Assert.Contains("渋谷区", lb2.Items[0].ToString());
 			Assert.Contains("千代田区", lb2.Items[2].ToString());
 			Ui.Select(lb2, "千代田区");
-			Ui.Select(C<ListBox>(f, "listBox3"), "丸の内ＪＰタワー");
+			Ui.Select(Ui.Get<ListBox>(f, "listBox3"), "丸の内ＪＰタワー");
 			Assert.Equal("100-7090", Text(f, "textBoxYu"));
 			Assert.Equal("ﾄｳｷｮｳﾄ　ﾁﾖﾀﾞｸ　ﾏﾙﾉｳﾁJPﾀﾜｰ(ﾁｶｲ･ｶｲｿｳﾌﾒｲ)", Text(f, "textBoxJu2"));
 			f.Close();
@@ -192,12 +187,12 @@ public class YubinTests
 		{
 			Yubin02 f = Ui.OpenMain();
 			Search(f, "160-0023");
-			Assert.StartsWith("東京都", C<ListBox>(f, "listBox1").SelectedItem.ToString());
-			Assert.Contains("新宿区", C<ListBox>(f, "listBox2").SelectedItem.ToString());
-			Assert.Contains("西新宿", C<ListBox>(f, "listBox3").SelectedItem.ToString());
+			Assert.StartsWith("東京都", Ui.Get<ListBox>(f, "listBox1").SelectedItem.ToString());
+			Assert.Contains("新宿区", Ui.Get<ListBox>(f, "listBox2").SelectedItem.ToString());
+			Assert.Contains("西新宿", Ui.Get<ListBox>(f, "listBox3").SelectedItem.ToString());
 			Assert.Equal("東京都新宿区西新宿", Text(f, "textBoxJu1"));
 			Assert.Equal("ﾄｳｷｮｳﾄ　ｼﾝｼﾞｭｸｸ　ﾆｼｼﾝｼﾞｭｸ", Text(f, "textBoxJu2"));
-			TextBox yu = C<TextBox>(f, "textBoxYu");
+			TextBox yu = Ui.Get<TextBox>(f, "textBoxYu");
 			yu.Text = "1000001";
 			Ui.Call(f, "textBoxYu_KeyDown", yu, new KeyEventArgs(Keys.Enter));
 			Assert.Equal("100-0001", yu.Text);
@@ -217,17 +212,17 @@ public class YubinTests
 		{
 			Yubin02 f = Ui.OpenMain();
 			Search(f, "1600023");
-			Assert.Equal(-1, C<ListBox>(f, "listBox2").SelectedIndex);
+			Assert.Equal(-1, Ui.Get<ListBox>(f, "listBox2").SelectedIndex);
 			Assert.Equal("東京都新宿区西新宿", Text(f, "textBoxJu1"));
 			Assert.Equal("ﾆｼｼﾝｼﾞｭｸ", Text(f, "textBoxJu2"));
 			Search(f, "163-8001");
 			Assert.StartsWith("該当するデータがありません。\r\n\r\n事業所も検索するには", Mess(f));
-			C<CheckBox>(f, "checkJigyou").Checked = true;
+			Ui.Get<CheckBox>(f, "checkJigyou").Checked = true;
 			Search(f, "163-8001");
 			Assert.Equal("東京都庁", Text(f, "textBoxJu1"));
 			Assert.Equal("ﾄｳｷｮｳﾄﾁｮｳ", Text(f, "textBoxJu2"));
-			C<CheckBox>(f, "checkJyusyo").Checked = true;
-			C<CheckBox>(f, "checkHanZen").Checked = true;
+			Ui.Get<CheckBox>(f, "checkJyusyo").Checked = true;
+			Ui.Get<CheckBox>(f, "checkHanZen").Checked = true;
 			Search(f, "163-8001");
 			Assert.Equal("東京都新宿区西新宿２丁目８番１号", Text(f, "textBoxJu2"));
 			Search(f, "999-9999");
@@ -243,16 +238,16 @@ public class YubinTests
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
-			ListBox lb3 = C<ListBox>(f, "listBox3");
+			ListBox lb3 = Ui.Get<ListBox>(f, "listBox3");
 			CitySearch(f, "新宿");
 			Assert.Single(lb3.Items);
 			Assert.StartsWith("東京都   新宿区", lb3.Items[0].ToString());
 			Assert.Equal(Color.LightCyan, lb3.BackColor);
 			lb3.SelectedIndex = 0;
 			Ui.Event(f, "listBox3_DoubleClick");
-			Assert.StartsWith("東京都", C<ListBox>(f, "listBox1").SelectedItem.ToString());
-			Assert.Contains("新宿区", C<ListBox>(f, "listBox2").SelectedItem.ToString());
-			C<CheckBox>(f, "checkChyousonKensaku").Checked = true;
+			Assert.StartsWith("東京都", Ui.Get<ListBox>(f, "listBox1").SelectedItem.ToString());
+			Assert.Contains("新宿区", Ui.Get<ListBox>(f, "listBox2").SelectedItem.ToString());
+			Ui.Get<CheckBox>(f, "checkChyousonKensaku").Checked = true;
 			Assert.Equal("町村検索", Text(f, "buttonCityKensaku"));
 			CitySearch(f, "新宿");
 			Assert.Equal(5, lb3.Items.Count);
@@ -274,8 +269,8 @@ public class YubinTests
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
-			ListBox lb3 = C<ListBox>(f, "listBox3");
-			C<CheckBox>(f, "checkChyousonKensaku").Checked = true;
+			ListBox lb3 = Ui.Get<ListBox>(f, "listBox3");
+			Ui.Get<CheckBox>(f, "checkChyousonKensaku").Checked = true;
 			CitySearch(f, "）");		// the tower's name ends in its second record
 			Assert.Equal(3, lb3.Items.Count);
 			Assert.Contains("西新宿新宿アイランドタワー", lb3.Items[2].ToString());
@@ -283,7 +278,7 @@ public class YubinTests
 			Assert.Equal("検索するデータが指定されていません。", Mess(f));
 			CitySearch(f, "存在しない町");
 			Assert.Equal("該当するデータがありません。", Mess(f));
-			TextBox city = C<TextBox>(f, "textBoxCity");
+			TextBox city = Ui.Get<TextBox>(f, "textBoxCity");
 			city.Text = "新宿1.5";
 			city.Modified = true;
 			Ui.Event(f, "textBoxCity_TextChanged");
@@ -358,7 +353,7 @@ public class YubinTests
 			target.Controls.Add(drop);
 			target.Show();
 			Application.DoEvents();
-			Button yu = C<Button>(f, "buttonYu");
+			Button yu = Ui.Get<Button>(f, "buttonYu");
 			Point from = yu.PointToScreen(new Point(5, 5));
 			Point to = drop.PointToScreen(new Point(5, 5));
 			Xdotool("mousemove " + from.X + " " + from.Y + " mousedown 1");
@@ -390,7 +385,7 @@ public class YubinTests
 		{
 			Yubin02 f = Ui.OpenMain();
 			Search(f, "160-0023");
-			TextBox big = C<TextBox>(f, "textKakudai");
+			TextBox big = Ui.Get<TextBox>(f, "textKakudai");
 			Ui.Event(f, "buttonKakudai_Click");
 			Assert.Equal(28, big.Top);
 			Assert.Equal("〒160-0023\r\n東京都新宿区西新宿\r\n\r\nﾄｳｷｮｳﾄ　ｼﾝｼﾞｭｸｸ　ﾆｼｼﾝｼﾞｭｸ", big.Text);
@@ -413,12 +408,12 @@ public class YubinTests
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
-			Assert.Same(C<PictureBox>(f, "pictureBox4").Image, f.BackgroundImage);
+			Assert.Same(Ui.Get<PictureBox>(f, "pictureBox4").Image, f.BackgroundImage);
 			Ui.Event(f, "labelMini1_Click");
-			Assert.Equal(40, C<ListBox>(f, "listBox1").Height);
+			Assert.Equal(40, Ui.Get<ListBox>(f, "listBox1").Height);
 			Assert.Equal(384 - 120, f.Height);
 			Ui.Event(f, "labelMini1_Click");
-			Assert.Equal(100, C<ListBox>(f, "listBox1").Height);
+			Assert.Equal(100, Ui.Get<ListBox>(f, "listBox1").Height);
 			Assert.Equal(384, f.Height);
 			Point at = f.Location;
 			Ui.Call(f, "labelTitle_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
@@ -431,17 +426,17 @@ public class YubinTests
 			}
 			Assert.Equal(0.6, f.Opacity, 2);
 			Assert.Equal(70, f.Height);
-			Assert.False(C<Panel>(f, "panelMain").Visible);
+			Assert.False(Ui.Get<Panel>(f, "panelMain").Visible);
 			Ui.Call(f, "sub_OpacityOff");
 			Assert.Equal(1.0, f.Opacity, 2);
-			Assert.True(C<Panel>(f, "panelMain").Visible);
+			Assert.True(Ui.Get<Panel>(f, "panelMain").Visible);
 			Search(f, "160-0023");
 			Ui.Event(f, "textBoxJu1_DoubleClick");
 			Assert.Equal("", Text(f, "textBoxJu1"));
 			Ui.Call(f, "buttonYu_MouseDown", f, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
 			Assert.True(File.Exists(Path.Combine(Ui.Home, "IxreTia", "F016", "Temp", "YubinSend.Afi")));
-			C<RadioButton>(f, "radioType2").Checked = true;
-			Ui.Select(C<ListBox>(f, "listBox1"), "大阪府");
+			Ui.Get<RadioButton>(f, "radioType2").Checked = true;
+			Ui.Select(Ui.Get<ListBox>(f, "listBox1"), "大阪府");
 			Ui.Event(f, "labelMini1_Click");
 			Ui.Event(f, "labelTojiru_Click");
 		});
@@ -462,7 +457,7 @@ public class YubinTests
 			Yubin02 f = Ui.OpenMain();
 			Assert.True(f.TopMost);
 			Ui.Event(f, "buttonSetumei_Click");
-			Assert.Same(C<PictureBox>(f, "pictureBox3").Image, f.BackgroundImage);
+			Assert.Same(Ui.Get<PictureBox>(f, "pictureBox3").Image, f.BackgroundImage);
 			Assert.False(f.TopMost);
 			Assert.Equal(1, Ui.Get<int>(f, "gJyushyoPlas1"));
 			f.Close();
@@ -473,9 +468,9 @@ public class YubinTests
 				return false;
 			}
 			shown.Add(s.Text);
-			C<RadioButton>(s, "radioFcolor3").Checked = true;
-			C<CheckBox>(s, "checkTopMost").Checked = false;
-			C<CheckBox>(s, "checkCopyMoji1").Checked = true;
+			Ui.Get<RadioButton>(s, "radioFcolor3").Checked = true;
+			Ui.Get<CheckBox>(s, "checkTopMost").Checked = false;
+			Ui.Get<CheckBox>(s, "checkCopyMoji1").Checked = true;
 			Ui.Event(s, "buttonKousin_Click");
 			return true;
 		});

@@ -302,8 +302,8 @@ public class ZClasSfTests
 		Ui.Fresh();
 		string dir = Folder("io");
 		string f = dir + "a.txt";
-		Assert.Equal("1", new zClasSf().FileLineWriteAppend("東京都", f));
 		zClasSf sf = new zClasSf();
+		Assert.Equal("1", sf.FileLineWriteAppend("東京都", f));
 		sf.FileLineWriteAppend("新宿区", f);
 		int pos = 0;
 		Assert.Equal("東京都", sf.FileLineRead(ref pos, f));
