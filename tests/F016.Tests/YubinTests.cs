@@ -357,13 +357,19 @@ public class YubinTests
 			Point from = yu.PointToScreen(new Point(5, 5));
 			Point to = drop.PointToScreen(new Point(5, 5));
 			Xdotool("mousemove " + from.X + " " + from.Y + " mousedown 1");
+			bool done = false;
 			System.Threading.Thread t = new System.Threading.Thread(() =>
 			{
-				System.Threading.Thread.Sleep(800);
-				Xdotool("mousemove " + to.X + " " + to.Y + " sleep 0.3 mousemove " + (to.X + 2) + " " + (to.Y + 2) + " sleep 0.3 mouseup 1");
+				// drop on the target; should the drag start late, press and release again
+				for (int i = 0; i < 5 && !System.Threading.Volatile.Read(ref done); i++)
+				{
+					System.Threading.Thread.Sleep(800);
+					Xdotool((i > 0 ? "mousedown 1 " : "") + "mousemove " + to.X + " " + to.Y + " sleep 0.3 mousemove " + (to.X + 2) + " " + (to.Y + 2) + " sleep 0.3 mouseup 1");
+				}
 			});
 			t.Start();
 			Ui.Call(f, "buttonYu_MouseDown", yu, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			System.Threading.Volatile.Write(ref done, true);
 			t.Join();
 			Application.DoEvents();
 			Assert.Equal("100-0001", got);
