@@ -288,6 +288,30 @@ public class YubinTests
 	}
 
 	[Fact]
+	public void Y3_NameSearch_OverFiveHundredHits_StopsWithItsMessage()
+	{
+		Ui.Fresh();
+		string dir = Dir("many");
+		File.Copy(Ui.ExeDir + "Yubin.ard", dir + "Yubin.ard");
+		File.Copy(Ui.ExeDir + "Jigyo.ard", dir + "Jigyo.ard");
+		Com1.zClasSf sf = new Com1.zClasSf();
+		sf.DbDataSet(new int[] { 96, 1, 10007, 20, 8, 20, 40, 0, 0, 0 }, dir + "Yubin.ard", 200000, 100, 5000, "YubinDic");
+		for (int i = 0; i < 501; i++)
+		{
+			sf.DbDataPut(sf.DbGetNewRecNo(10001), new[] { "", "", "1600099", "ﾀｽｳ", "東京都", "新宿区", "多数町" + i });
+		}
+		Ui.Run(() =>
+		{
+			Yubin02 f = Ui.OpenMain(dir);
+			Ui.Get<CheckBox>(f, "checkChyousonKensaku").Checked = true;
+			CitySearch(f, "多数町");
+			Assert.Equal(500, Ui.Get<ListBox>(f, "listBox3").Items.Count);
+			Assert.Equal("該当件数が５００件をオーバーしました。", Ui.Get<Label>(f, "labelLicenceMess").Text);
+			f.Close();
+		});
+	}
+
+	[Fact]
 	public void Y4_CopyButtons_ClipboardAndLinkFile()
 	{
 		Ui.Fresh();
