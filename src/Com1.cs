@@ -586,7 +586,7 @@ namespace Com1
                     sw = sz;
                     if (i == 1)
                     {
-                        if (s2 >= 2)
+                        if (s2 >= 2 && sz != null && sz != "")
                         {
                             sw = sz.Substring(s2 - 1, sz.Length - s2 + 1);
                         }

@@ -89,6 +89,15 @@ public class ZClasSfTests
 	}
 
 	[Fact]
+	public void L1_NewRecordLaterInABlockNotMadeYet_MakesTheBlock()
+	{
+		Ui.Fresh();
+		zClasSf sf = NewDb("l1b.db");
+		Assert.Equal(12, sf.DbGetNewRecNo(12));
+		Assert.Equal(11, sf.DbUseIndexGetRec("0", 11));
+	}
+
+	[Fact]
 	public void L2_ReadRecords_UsedUnusedDeletedAndBeyondTheFile()
 	{
 		Ui.Fresh();
