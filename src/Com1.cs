@@ -967,10 +967,10 @@ namespace Com1
                     sd = sd.Substring(ij - 1, sd.Length - (ij) + 1);
                 }
                 ij = sc.aInstr(sd, ">" + SerchData);
-                if (ij > 0)
+                while (ij > 0)
                 {
                     string zz = sc.aMidM(sd, ij - 2, 2);
-                    string sxx = sc.aMidB(sd, ij + 1, is1);
+                    string sxx = sc.aLeftB(sd.Substring(ij), is1);
                     s0 = Cnv80To10(zz);
                     if (AimaiFl == 0)
                     {
@@ -986,6 +986,7 @@ namespace Com1
                         ix = s0 + si;
                         return ix;
                     }
+                    ij = sd.IndexOf(">" + SerchData, ij, StringComparison.Ordinal) + 1;
                 }
                 sz4 = 1;
             }

@@ -144,6 +144,18 @@ public class ZClasSfTests
 	}
 
 	[Fact]
+	public void L3_ExactLookUp_AfterFullWidthTextAndPastAnEntryThatOnlyStartsWithIt()
+	{
+		Ui.Fresh();
+		zClasSf sf = NewDb("l3b.db");
+		Put(sf, 1, "東京", "a");
+		Put(sf, 2, "160023", "b");
+		Put(sf, 3, "1600", "c");
+		Assert.Equal(2, sf.DbIndexGetRec(2, "160023", 1, 0));
+		Assert.Equal(3, sf.DbIndexGetRec(2, "1600", 1, 0));
+	}
+
+	[Fact]
 	public void L4_Delete_ClearsTheRecordAndItsIndex()
 	{
 		Ui.Fresh();
