@@ -2261,7 +2261,8 @@ namespace Com1
             try
             {
                 FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-                fs.Write(ByteData, DbPosition, ByteData.Length);
+                fs.Position = (long)DbPosition;
+                fs.Write(ByteData, 0, ByteData.Length);
                 fs.Close();
                 return "1";
             }

@@ -350,6 +350,16 @@ public class ZClasSfTests
 	}
 
 	[Fact]
+	public void L9_FileByteWrite_PutsTheBytesAtTheFilePosition()
+	{
+		Ui.Fresh();
+		string f = Folder("io") + "c.bin";
+		zClasSf sf = new zClasSf();
+		Assert.Equal("1", sf.FileByteWrite(Encoding.GetEncoding(932).GetBytes("バイト"), 3, f));
+		Assert.Equal("バイト", sf.FileByteRead(3, 6, f));
+	}
+
+	[Fact]
 	public void L10_SharedFileLocking_LockUnlockAndNewRecord()
 	{
 		Ui.Fresh();
