@@ -68,6 +68,10 @@ public class HelpTests
 			Assert.True(HasColour(h, Color.DarkMagenta));
 			Assert.False(File.Exists(Path.Combine(Ui.Home, "IxreTia", "F000", "Temp", "HelpForm.tmp")));
 			h.Close();
+			// a folder given without its last separator
+			h = Open(Ui.ExeDir.TrimEnd(Path.DirectorySeparatorChar));
+			Assert.Equal(" 詳細情報    http://www.helpdesk.example/Page009.htm", Ui.Get<Label>(h, "laURL1").Text);
+			h.Close();
 		});
 	}
 

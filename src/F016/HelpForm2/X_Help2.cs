@@ -200,7 +200,7 @@ namespace F016
         //▼▼▼ Form固有サブルーチン ▼▼▼
         private void sub_Load()
         {
-            sc.FileFolderEndYenAddDel(gArtFolder, 1);
+            gArtFolder = sc.FileFolderEndYenAddDel(gArtFolder, 1);
             string Disp_Text = sub_HelpFileReadDisp(gArtFolder + gArtFile);
             sub_ColorTextDisp(Disp_Text, gMaxGyouSu);
         }
