@@ -2260,7 +2260,7 @@ namespace Com1
         {
             try
             {
-                FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
                 fs.Position = (long)DbPosition;
                 fs.Write(ByteData, 0, ByteData.Length);
                 fs.Close();

@@ -357,6 +357,10 @@ public class ZClasSfTests
 		zClasSf sf = new zClasSf();
 		Assert.Equal("1", sf.FileByteWrite(Encoding.GetEncoding(932).GetBytes("バイト"), 3, f));
 		Assert.Equal("バイト", sf.FileByteRead(3, 6, f));
+		// into a file that holds more: the bytes around stay
+		File.WriteAllText(f, "0123456789");
+		sf.FileByteWrite(new byte[] { 65, 66 }, 3, f);
+		Assert.Equal("012AB56789", File.ReadAllText(f));
 	}
 
 	[Fact]
