@@ -290,14 +290,20 @@ namespace Com1
                 ScrData = ScrData + sz.PadRight(gHedByte, ' ') + "\r\n";
 
                 ij = 0;
-                DbNewWrite(ScrData, ij, gFname);
+                if (DbNewWrite(ScrData, ij, gFname) == "0")
+                {
+                    return false;
+                }
 
 				//========================================================
 				//  ＤＢブロック管理
 				//========================================================
                 sz = "#Block0001\r\n";
                 ij = gSysBlockStr;
-                DbNewWrite(sz, ij, gFname);
+                if (DbNewWrite(sz, ij, gFname) == "0")
+                {
+                    return false;
+                }
 
                 //========================================================
                 //  使用分のクリア
@@ -305,17 +311,26 @@ namespace Com1
                 sz = "";
                 s9 = sz.PadRight(gBlockRecSu, '*') + "\r\n";
                 ij = gSysLanStr;
-                DbNewWrite(s9, ij, gFname);
+                if (DbNewWrite(s9, ij, gFname) == "0")
+                {
+                    return false;
+                }
 				
                 sz = "";
                 s9 = sz.PadRight(gBlockRecSu, '0') + "\r\n";
                 ij = gSys1IndStr;
-                DbNewWrite(s9, ij, gFname);
+                if (DbNewWrite(s9, ij, gFname) == "0")
+                {
+                    return false;
+                }
 				
                 sz = "";
                 s9 = sz.PadRight(5 * gBlockRecSu, '0') + "\r\n";
                 ij = gSys2IndStr;
-                DbNewWrite(s9, ij, gFname);
+                if (DbNewWrite(s9, ij, gFname) == "0")
+                {
+                    return false;
+                }
 				
                 for (int i = 1; i <= gFildSU; i++)
                 {
@@ -341,7 +356,10 @@ namespace Com1
                         s9 = sb.ToString();
                         s9 += "\r\n";
                         ij = gIndexS[i];
-                        DbNewWrite(s9, ij, gFname);
+                        if (DbNewWrite(s9, ij, gFname) == "0")
+                        {
+                            return false;
+                        }
                     }
                 }
                 return true;
@@ -436,7 +454,10 @@ namespace Com1
                         sz = sxx + sz;
 
                         ix = gIndexS[i] + sz2 + (ik + 3) * (sz4 - 1);
-                        DbNewWrite(sz, ix, gFname);
+                        if (DbNewWrite(sz, ix, gFname) == "0")
+                        {
+                            return "0";
+                        }
 					}
 				}
 				
@@ -447,21 +468,30 @@ namespace Com1
                 sz = sz.PadRight(gRecAkiByte, ' ');
                 sw = sw + sz + "\r\n";
                 ix = gDataStr + sz2 + gRecByte * (sz4 - 1);
-                DbNewWrite(sw, ix, gFname);
+                if (DbNewWrite(sw, ix, gFname) == "0")
+                {
+                    return "0";
+                }
 				
 				//========================================================
 				//  使用フラグ
 				//========================================================
                 sw = s1;
                 ix = gSys1IndStr + sz2 + (sz4 - 1);
-                DbNewWrite(sw, ix, gFname);
+                if (DbNewWrite(sw, ix, gFname) == "0")
+                {
+                    return "0";
+                }
 				
 				//========================================================
 				//  連番インデックス
 				//========================================================
                 sw = se + ">";
                 ix = gSys2IndStr + sz2 + 5 * (sz4 - 1);
-                DbNewWrite(sw, ix, gFname);
+                if (DbNewWrite(sw, ix, gFname) == "0")
+                {
+                    return "0";
+                }
 				
 				return "1";
 			}
@@ -511,7 +541,10 @@ namespace Com1
                         sxx = sxx.PadLeft(2, '0') + ">";
                         sz = sxx + sz;
 						ix = gIndexS[i] + sz2 + (ij + 3) * (sz4 - 1);
-						DbNewWrite(sz, ix, gFname);
+						if (DbNewWrite(sz, ix, gFname) == "0")
+						{
+							return "0";
+						}
 					}
 				}
 				//
@@ -523,14 +556,20 @@ namespace Com1
 				sz = sz.PadRight(gRecByte - 2, '-');
 				sw = sw + sz + "\r\n";
 				ix = gDataStr + sz2 + gRecByte * (sz4 - 1);
-				DbNewWrite(sw, ix, gFname);
+				if (DbNewWrite(sw, ix, gFname) == "0")
+				{
+					return "0";
+				}
 				//
 				//========================================================
 				//  フラグ処理
 				//========================================================
 				sw = "0";
 				ix = gSys1IndStr + sz2 + (sz4 - 1);
-				DbNewWrite(sw, ix, gFname);
+				if (DbNewWrite(sw, ix, gFname) == "0")
+				{
+					return "0";
+				}
 				
 				//========================================================
 				//  連番インデックス
@@ -538,7 +577,10 @@ namespace Com1
 				sz = "";
 				sw = sz.PadRight(4, ' ') + ">";
 				ix = gSys2IndStr + sz2 + 5 * (sz4 - 1);
-				DbNewWrite(sw, ix, gFname);
+				if (DbNewWrite(sw, ix, gFname) == "0")
+				{
+					return "0";
+				}
 				
 				return "1";
 			}
@@ -601,24 +643,36 @@ namespace Com1
 						sz = iz.ToString();
 						sz = "#Block" + sz.PadLeft(4, '0') + "\r\n";
 						s1 = gSysBlockStr + si;
-						DbNewWrite(sz, s1, gFname);
+						if (DbNewWrite(sz, s1, gFname) == "0")
+						{
+							return 0;
+						}
 						
 						sz = "";
 						sw = sz.PadRight(gBlockRecSu, '*');
 						sz = sw + "\r\n";
 						s1 = gSysLanStr + si;
-						DbNewWrite(sz, s1, gFname);
+						if (DbNewWrite(sz, s1, gFname) == "0")
+						{
+							return 0;
+						}
 						
 						sz = "";
 						sw = sz.PadRight(gBlockRecSu, '0');
 						sz = sw + "\r\n";
 						s1 = gSys1IndStr + si;
-						DbNewWrite(sz, s1, gFname);
+						if (DbNewWrite(sz, s1, gFname) == "0")
+						{
+							return 0;
+						}
 						
 						sz = "";
 						sz = sz.PadRight(5 * gBlockRecSu, '0') + "\r\n";
 						s1 = gSys2IndStr + si;
-						DbNewWrite(sz, s1, gFname);
+						if (DbNewWrite(sz, s1, gFname) == "0")
+						{
+							return 0;
+						}
 						
                         for (int i91 = 1; i91 <= gFildSU; i91++)
                         {
@@ -641,7 +695,10 @@ namespace Com1
 
                                 zz += "\r\n";
                                 s1 = gIndexS[i91] + si;
-                                DbNewWrite(zz, s1, gFname);
+                                if (DbNewWrite(zz, s1, gFname) == "0")
+                                {
+                                    return 0;
+                                }
                             }
                         }
 						sz = "";
@@ -804,7 +861,10 @@ namespace Com1
 			sz2 = sc.aLeftB(sz2, DataB);
 			sz1 = sz2;
 			ix = gSysDbInfoStr + StartB - 1;
-			DbNewWrite(sz1, ix, gFname);
+			if (DbNewWrite(sz1, ix, gFname) == "0")
+			{
+				return "0";
+			}
 			
 			return "1";
 		}
@@ -1188,7 +1248,10 @@ namespace Com1
 				sz = sz.PadLeft(9, '0');
 				sz = sc.aLeftM(sz, 9);
 				
-				DbNewWrite(sz + sz, sz1, gFname);
+				if (DbNewWrite(sz + sz, sz1, gFname) == "0")
+				{
+					return "0000";
+				}
 				
 				zz = Cnv10To80(se, 4);
 				return zz;
@@ -1314,7 +1377,10 @@ namespace Com1
 			sz2 = sz2 + sz1 + "\r\n";
 			
 			ix = 0;
-			DbNewWrite(sz2, ix, gSubFname);
+			if (DbNewWrite(sz2, ix, gSubFname) == "0")
+			{
+				return "0";
+			}
 			
 			return "1";
 		}
@@ -1347,7 +1413,10 @@ namespace Com1
 			sz1 = sz1 + sz2 + "\r\n";
 			
 			ix = 235 + (SubRec - 1) * (16 + gAddDataByte);
-			DbNewWrite(sz1, ix, gSubFname);
+			if (DbNewWrite(sz1, ix, gSubFname) == "0")
+			{
+				return "0";
+			}
 			
 			return "1";
 		}
@@ -1423,7 +1492,10 @@ namespace Com1
 			sz2 = sz1;
 			
 			ix = 0;
-			DbNewWrite(sz2, ix, gSubFname);
+			if (DbNewWrite(sz2, ix, gSubFname) == "0")
+			{
+				return "0";
+			}
 			
 			return "1";
 		}
@@ -1467,7 +1539,10 @@ namespace Com1
 			sz2 = sc.aLeftB(sz2, DataB);
 			sz1 = sz2;
 			ix = 33 + StartB - 1;
-			DbNewWrite(sz1, ix, gSubFname);
+			if (DbNewWrite(sz1, ix, gSubFname) == "0")
+			{
+				return "0";
+			}
 			
 			return "1";
 		}

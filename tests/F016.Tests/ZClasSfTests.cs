@@ -84,6 +84,11 @@ public class ZClasSfTests
 				Put(full, full.DbGetNewRecNo(1), "00000" + i, "r");
 			}
 			Assert.Equal(-1, full.DbGetNewRecNo(1));
+			// a data folder that is not there: nothing is written, and that is told
+			zClasSf none = new zClasSf();
+			none.DbDataSet(L, Ui.Home + "/none/l1.db", 30, 40, 10, "TestDb");
+			Assert.False(none.DbInit());
+			Assert.Equal("0", none.DbInfoPut(1, 10, "2015-09-30"));
 		}, Ui.Answer(shown, DialogResult.No));
 		Assert.Equal(new[] { "DbInfoは､書込み領域をオーバーしました。", Ui.Home + "/db/l1.db は既に存在します。\r削除してもよろしいですか？", "登録限度数をオーバーしました。(3)" }, shown);
 	}
