@@ -1131,7 +1131,7 @@ namespace Com1
 			sm = sc.aLeftM(sd, 9);
 			s3 = sc.aMidM(sd, 10, 9);
 			se = sc.aCnvToInt32(sm);
-			if (((sm) != (s3)))
+			if (sm != s3)
 			{
 				sz = sz + "DBファイルの連番管理データが異常です。\r\n";
 				bRet = false;
@@ -2303,7 +2303,7 @@ namespace Com1
             {
                 System.IO.FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
-                fs.Position = (long)DbPosition;
+                fs.Position = DbPosition;
                 sw.Write(Data1);
                 sw.Flush();
                 sw.Close();
@@ -2323,7 +2323,7 @@ namespace Com1
                 StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
                 string sz = "";
             
-                fs.Position = (long)DbPosition;
+                fs.Position = DbPosition;
                 sz = sr.ReadLine();
                 sr.Close();
                 fs.Close();
@@ -2336,7 +2336,7 @@ namespace Com1
             try
             {
                 FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
-                fs.Position = (long)DbPosition;
+                fs.Position = DbPosition;
                 fs.Write(ByteData, 0, ByteData.Length);
                 fs.Close();
                 return "1";
@@ -2373,7 +2373,7 @@ namespace Com1
 
             System.IO.StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
 
-            fs.Position = (long)Position;
+            fs.Position = Position;
             str = sr.ReadLine();
             sr.Close();
             fs.Close();
@@ -2401,7 +2401,7 @@ namespace Com1
 
                 System.IO.StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
 
-                fs.Position = (long)Position;
+                fs.Position = Position;
                 s3x = sr.ReadLine();
                 sr.Close();
                 fs.Close();
@@ -2464,7 +2464,7 @@ namespace Com1
             byte[] AryByte = new byte[ByteSu];
 
             FileStream f = new FileStream(Fname, FileMode.Open, FileAccess.Read);
-            f.Position = (long)DbPosition;
+            f.Position = DbPosition;
             f.Read(AryByte, 0, ByteSu);
             f.Close();
 
@@ -2488,7 +2488,7 @@ namespace Com1
                 byte[] AryByte = new byte[ByteSu];
 
                 FileStream f = new FileStream(Fname, FileMode.Open, FileAccess.Read);
-                f.Position = (long)DbPosition;
+                f.Position = DbPosition;
                 f.Read(AryByte, 0, ByteSu);
                 f.Close();
 
@@ -2673,8 +2673,8 @@ namespace Com1
                         {
                             DbLock_FileStream1 = new FileStream(LockFname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
                             DbLock_StreamWriter1 = new StreamWriter(DbLock_FileStream1, System.Text.Encoding.Default);
-                            DbLock_FileStream1.Lock((long)lPosition, 1);
-                            DbLock_FileStream1.Position = (long)lPosition;
+                            DbLock_FileStream1.Lock(lPosition, 1);
+                            DbLock_FileStream1.Position = lPosition;
                             DbLock_StreamWriter1.Write("+");
                             DbLock_StreamWriter1.Flush();
                             gDbLock_Position1 = lPosition;
@@ -2686,8 +2686,8 @@ namespace Com1
                         {
                             DbLock_FileStream2 = new FileStream(LockFname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
                             DbLock_StreamWriter2 = new StreamWriter(DbLock_FileStream2, System.Text.Encoding.Default);
-                            DbLock_FileStream2.Lock((long)lPosition, 1);
-                            DbLock_FileStream2.Position = (long)lPosition;
+                            DbLock_FileStream2.Lock(lPosition, 1);
+                            DbLock_FileStream2.Position = lPosition;
                             DbLock_StreamWriter2.Write("+");
                             DbLock_StreamWriter2.Flush();
                             gDbLock_Position2 = lPosition;
@@ -2742,15 +2742,15 @@ namespace Com1
                 switch (UseNo)
                 {
                     case 1:
-                        DbLock_FileStream1.Unlock((long)gDbLock_Position1, 1);
-                        DbLock_FileStream1.Position = (long)gDbLock_Position1;
+                        DbLock_FileStream1.Unlock(gDbLock_Position1, 1);
+                        DbLock_FileStream1.Position = gDbLock_Position1;
                         DbLock_StreamWriter1.Write("*");
                         DbLock_StreamWriter1.Flush();
                         break;
 
                     case 2:
-                        DbLock_FileStream2.Unlock((long)gDbLock_Position2, 1);
-                        DbLock_FileStream2.Position = (long)gDbLock_Position2;
+                        DbLock_FileStream2.Unlock(gDbLock_Position2, 1);
+                        DbLock_FileStream2.Position = gDbLock_Position2;
                         DbLock_StreamWriter2.Write("*");
                         DbLock_StreamWriter2.Flush();
                         break;

@@ -722,7 +722,7 @@ namespace F016 {
 			Int32 intValFcolor;
 
 			sc.aAfiSet(gArcInfoFolder,"MainInfo.Afi",15);
-			intValFcolor=(int)sc.aAfiReadN("FormColor","w1",2);
+			intValFcolor=sc.aAfiReadN("FormColor","w1",2);
 			switch(intValFcolor){
 				case 2:
 					radioFcolor2.Checked=true;
@@ -779,7 +779,7 @@ namespace F016 {
 				checkCopyMoji2.Checked=false;
 			}
 
-			intValFcolor=(int)sc.aAfiReadN("JplusOp","1",2);
+			intValFcolor=sc.aAfiReadN("JplusOp","1",2);
 			switch(intValFcolor){
 				case 2:
 					radioCopyMoji2.Checked=true;
@@ -830,7 +830,7 @@ namespace F016 {
 			}else{
 				checkAutoMini.Checked=false;
 			}
-			intValFcolor= (int)sc.aAfiReadN("Opacity","50",0);
+			intValFcolor=sc.aAfiReadN("Opacity","50",0);
 			if(intValFcolor<20) intValFcolor=20;
 			if(intValFcolor>100) intValFcolor=100;
 			textTouka.Text=intValFcolor.ToString();

@@ -296,7 +296,7 @@ namespace F016
             int ImgH = (MaxGyouSu + 10) * 15;  // MaxGyouSu + Margin10
             int ImgW = this.panelTextDisp.Width + 50;
             myBitmap = new Bitmap(ImgW, ImgH);
-            Graphics g = Graphics.FromImage((Image)myBitmap);
+            Graphics g = Graphics.FromImage(myBitmap);
             // フォントデザインを用意
             string MojiName = "ＭＳ ゴシック";
             Font Font8 = new Font(MojiName, 8, FontStyle.Regular);
@@ -561,7 +561,7 @@ namespace F016
                 picTextDisp.Image.Dispose();
                 picTextDisp.Image = null;
             }
-            picTextDisp.Image = (Image)myBitmap;
+            picTextDisp.Image = myBitmap;
             myBitmap = null;
             Font8.Dispose();
             Font9.Dispose();

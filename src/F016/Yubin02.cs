@@ -1136,7 +1136,7 @@ namespace F016
 		private void buttonGyakuten_Click(object sender, System.EventArgs e)
 		{
 			panelMain.Focus();
-			string w = textBoxJu1.Text;;		//swap 用
+			string w = textBoxJu1.Text;		//swap 用
 			textBoxJu1.Text = textBoxJu2.Text;
 			textBoxJu2.Text = w;
 			if(textKakudai.Top < 50){
@@ -1356,7 +1356,7 @@ namespace F016
 			}
 			//ドラッグ＆ドロップの処理
 			if(gDragCopy == 1){
-				DragDropEffects dde = buttonYu.DoDragDrop((object)TextCopyData1, DragDropEffects.All);
+				DragDropEffects dde = buttonYu.DoDragDrop(TextCopyData1, DragDropEffects.All);
 			}
 
 			//*****************************************
@@ -1399,7 +1399,7 @@ namespace F016
 			}
 			//ドラッグ＆ドロップの処理
 			if(gDragCopy == 1){
-				DragDropEffects dde = buttonJu1.DoDragDrop((object)textBoxJu1.Text, DragDropEffects.All);
+				DragDropEffects dde = buttonJu1.DoDragDrop(textBoxJu1.Text, DragDropEffects.All);
 			}
 
 			//*****************************************
@@ -1430,7 +1430,7 @@ namespace F016
 			}
 			//ドラッグ＆ドロップの処理
 			if(gDragCopy == 1){
-				DragDropEffects dde = buttonJu2.DoDragDrop((object)textBoxJu2.Text, DragDropEffects.All);
+				DragDropEffects dde = buttonJu2.DoDragDrop(textBoxJu2.Text, DragDropEffects.All);
 			}
 
 			//*****************************************
@@ -1699,12 +1699,12 @@ namespace F016
                     {
                         if (checkJyusyo.Checked)
                         {
-                            textBoxJu2.Text = sc.aMojiTaihiOkikae(textBoxJu2.Text, "0123456789", "０１２３４５６７８９"); ;
+                            textBoxJu2.Text = sc.aMojiTaihiOkikae(textBoxJu2.Text, "0123456789", "０１２３４５６７８９");
                         }
                     }
                     else
                     {
-                        textBoxJu1.Text = sc.aMojiTaihiOkikae(textBoxJu1.Text, "0123456789", "０１２３４５６７８９"); ;
+                        textBoxJu1.Text = sc.aMojiTaihiOkikae(textBoxJu1.Text, "0123456789", "０１２３４５６７８９");
                     }
                 }
 				sub_DbSet(1);					//郵便番号
@@ -1952,7 +1952,7 @@ namespace F016
 						textBoxJu1.Text = City + Chyou;				//市区町村
 					}
 					if(checkHanZen.Checked && (gListRendou == 0)) {
-                        textBoxJu1.Text = sc.aMojiTaihiOkikae(textBoxJu1.Text, "0123456789", "０１２３４５６７８９"); ;
+                        textBoxJu1.Text = sc.aMojiTaihiOkikae(textBoxJu1.Text, "0123456789", "０１２３４５６７８９");
 					}
 					textBoxJu2.Text = Yomi;
 				}else{
@@ -1964,7 +1964,7 @@ namespace F016
 					if(checkJyusyo.Checked){
 						textBoxJu2.Text = sub_JigyouJyusiyo(textBoxYu.Text);
 						if(checkHanZen.Checked) {
-                            textBoxJu2.Text = sc.aMojiTaihiOkikae(textBoxJu2.Text, "0123456789", "０１２３４５６７８９"); ;
+                            textBoxJu2.Text = sc.aMojiTaihiOkikae(textBoxJu2.Text, "0123456789", "０１２３４５６７８９");
 						}
 					}else{
 						textBoxJu2.Text = Yomi;
