@@ -641,9 +641,9 @@ namespace F016 {
 
 			string tmpLnkFname=sc.GetLnkFnameInExeFolder();
 			string tmpApliFolder=sc.GetApliExeFolderPath();
-			string tmpDscpTopahFoldaathname=sc.GetDiskTopFolder();
+			string tmpDeskTopFolder=sc.GetDiskTopFolder();
 			if(tmpLnkFname!=""){
-				sc.FileCopy(tmpApliFolder + tmpLnkFname, tmpDscpTopahFoldaathname + tmpLnkFname);	//LNKファイルをコピー
+				sc.FileCopy(tmpApliFolder + tmpLnkFname, tmpDeskTopFolder + tmpLnkFname);	//LNKファイルをコピー
 			}
 
 			System.Threading.Thread.Sleep(500);
@@ -719,11 +719,11 @@ namespace F016 {
 		private void sub_AfiRead()
 		{
 			string vStr;
-			Int32 intValFcolor;
+			Int32 intVal;
 
 			sc.aAfiSet(gArcInfoFolder,"MainInfo.Afi",15);
-			intValFcolor=sc.aAfiReadN("FormColor","w1",2);
-			switch(intValFcolor){
+			intVal=sc.aAfiReadN("FormColor","w1",2);
+			switch(intVal){
 				case 2:
 					radioFcolor2.Checked=true;
 					break;
@@ -779,8 +779,8 @@ namespace F016 {
 				checkCopyMoji2.Checked=false;
 			}
 
-			intValFcolor=sc.aAfiReadN("JplusOp","1",2);
-			switch(intValFcolor){
+			intVal=sc.aAfiReadN("JplusOp","1",2);
+			switch(intVal){
 				case 2:
 					radioCopyMoji2.Checked=true;
 					break;
@@ -830,10 +830,10 @@ namespace F016 {
 			}else{
 				checkAutoMini.Checked=false;
 			}
-			intValFcolor=sc.aAfiReadN("Opacity","50",0);
-			if(intValFcolor<20) intValFcolor=20;
-			if(intValFcolor>100) intValFcolor=100;
-			textTouka.Text=intValFcolor.ToString();
+			intVal=sc.aAfiReadN("Opacity","50",0);
+			if(intVal<20) intVal=20;
+			if(intVal>100) intVal=100;
+			textTouka.Text=intVal.ToString();
 
 			vStr=sc.aAfiReadM("JDate","0000-00-00",10);
 			labelJDate.Text="郵便ﾌｧｲﾙ ( "+ vStr +"日版) ";
@@ -842,7 +842,7 @@ namespace F016 {
 		private void sub_AfiWrite()
 		{
 			string vStr;
-			Int32 intValFcolor;
+			Int32 intVal;
 
 			sc.aAfiSet(gArcInfoFolder,"MainInfo.Afi",15);
 			vStr="1";
@@ -885,11 +885,11 @@ namespace F016 {
 			vStr="Off";
 			if(checkAutoMini.Checked){vStr="On";}
 			sc.aAfiWriteM("AutoMini",vStr);
-			intValFcolor=sc.aCnvToInt32(textTouka.Text);
-			if(intValFcolor <20 | 100 <intValFcolor){
-				intValFcolor=50;
+			intVal=sc.aCnvToInt32(textTouka.Text);
+			if(intVal <20 | 100 <intVal){
+				intVal=50;
 			}
-			sc.aAfiWriteN("Opacity",intValFcolor);
+			sc.aAfiWriteN("Opacity",intVal);
 		}
 
 		private void sub_HelpFormOpen(string ApliCodeName)

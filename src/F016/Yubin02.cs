@@ -1536,17 +1536,17 @@ namespace F016
 				}
 				Wwork1 = RecNo;
 				StrWrk = "";
-				sub_RecKensaku10(ref RecNo, ref Yomi, ref Chyou, ref Ken, ref City, ref Yubin);
-				if(sc.aInstr("0123456789(),｢｣",sc.aLeftM(Chyou,1)) > 0){
-					Chyou = "";		//全国共通ｺｰﾄﾞが入力された場合には、該当無しリストの先頭に添えられた(00000000)を示さないようにする。
+				sub_RecKensaku10(ref RecNo, ref Yubin, ref Yomi, ref Ken, ref City, ref Chyou);
+				if(sc.aInstr("0123456789(),｢｣",sc.aLeftM(Yomi,1)) > 0){
+					Yomi = "";		//全国共通ｺｰﾄﾞが入力された場合には、該当無しリストの先頭に添えられた(00000000)を示さないようにする。
 				}
-				Yomi = sc.aRightSpaOverCut(Yomi,7);
-				Chyou = sc.aRightSpaOverCut(Chyou,6);
-				Yubin = sc.aRightSpaOverCut(Yubin,80);
+				Yubin = sc.aRightSpaOverCut(Yubin,7);
+				Yomi = sc.aRightSpaOverCut(Yomi,6);
+				Chyou = sc.aRightSpaOverCut(Chyou,80);
 				
 				//リストボックス3 への作成
 				StrWrk = "Y" + sc.aLeftZeroInt(Wwork1,6);
-				listBox3.Items.Add(Chyou + "  " + Yubin +  Yomi + StrWrk);
+				listBox3.Items.Add(Yomi + "  " + Chyou +  Yubin + StrWrk);
 				RecNo++;
 			}
 
@@ -1599,14 +1599,14 @@ namespace F016
 						}
 						Wwork1 = RecNo;
 						StrWrk = "";
-						sub_RecKensaku10(ref RecNo, ref Yomi, ref Chyou, ref Ken, ref City, ref Yubin);
-						Yomi = sc.aRightSpaOverCut(Yomi,7);
-						Chyou = sc.aRightSpaOverCut(Chyou,6);
-						Yubin = sc.aRightSpaOverCut(Yubin,80);
+						sub_RecKensaku10(ref RecNo, ref Yubin, ref Yomi, ref Ken, ref City, ref Chyou);
+						Yubin = sc.aRightSpaOverCut(Yubin,7);
+						Yomi = sc.aRightSpaOverCut(Yomi,6);
+						Chyou = sc.aRightSpaOverCut(Chyou,80);
 				
 						//リストボックス3 への作成
 						StrWrk = "J" + sc.aLeftZeroInt(Wwork1,6);
-						listBox3.Items.Add(Chyou + "  " + Yubin +  Yomi + StrWrk);
+						listBox3.Items.Add(Yomi + "  " + Chyou +  Yubin + StrWrk);
 						RecNo++;
 					}
 				}
@@ -2100,17 +2100,17 @@ namespace F016
 			string swork = YubinBangou;			//yubin02 専用
 			swork = sc.aMojiDelSitei(swork,"-");
 			swork = swork.Trim();
-			string Yomi = "";
-			string Yomi25 = "";
+			string Jyusyo = "";
+			string Ken = "";
 			if(swork != "") {
 				int StNo = sf.DbIndexGetRec(2,swork,gJigyoJstartRec,0);
 				if(gJigyoJstartRec <= StNo){
 					for(int i= 1 ; i <= 10 ; i++ ) { 
 						sf.DbDataGet(StNo,gFildD);
 						if(i == 1){
-							Yomi25 = gFildD[4];
+							Ken = gFildD[4];
 						}
-						Yomi = Yomi + gFildD[6];
+						Jyusyo = Jyusyo + gFildD[6];
 						if(gFildD[1] == "") { break; }
 						StNo++;				//For next reccord
 					}
@@ -2118,10 +2118,10 @@ namespace F016
 			}
 
 			if(radioType1.Checked) {
-				Yomi = Yomi25 + Yomi;		//県＋＋市区町村
+				Jyusyo = Ken + Jyusyo;		//県＋＋市区町村
 			}
 			sub_DbSet(1);			//郵便番号
-			return Yomi;
+			return Jyusyo;
 		}
 
 		// ***************************************************************************
