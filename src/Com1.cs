@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Text;
-using System.Runtime.InteropServices;
-using System.Threading;
-using Microsoft.Win32;
 
 namespace Com1
 {
@@ -14,7 +11,7 @@ namespace Com1
 		// ----  aMdb  ----
         string sData1;
 
-        // Impoort API-DLL
+        // 警告音
         private static int MessageBeep(uint n)
         {
             System.Media.SystemSounds.Beep.Play();
@@ -2392,7 +2389,7 @@ namespace Com1
         {
             try
             {
-                string s3x = "";
+                string str = "";
 
                 FileStream fs = new FileStream(Fname,
                                         System.IO.FileMode.OpenOrCreate,
@@ -2402,15 +2399,15 @@ namespace Com1
                 System.IO.StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
 
                 fs.Position = Position;
-                s3x = sr.ReadLine();
+                str = sr.ReadLine();
                 sr.Close();
                 fs.Close();
-                if (s3x == null)
+                if (str == null)
                 {
                     return null;
                 }
-                Position = Position + sc.aLenB(s3x) + 2;
-                return s3x;
+                Position = Position + sc.aLenB(str) + 2;
+                return str;
             }
             catch (Exception)
             {
@@ -2623,7 +2620,7 @@ namespace Com1
             }
         }
 
-        /// ----  DbLAN-Syste  ----
+        /// ----  DbLAN-System  ----
         public bool DbLan_Lock(int UseNo, int RecNo, int RecPlus, string LockFname)
         {
             //  排他ロック
