@@ -161,7 +161,7 @@ namespace F016
             gTopMost = sc.aAfiReadN("TopMost", "0", 0);
             gShowInTask = sc.aAfiReadN("ShowInTask", "0", 0);
             gArtFolder = sc.aAfiReadM("FolderName", sc.GetApliExeFolderPath(), 0);
-            gArtFile = sc.aAfiReadM("FileName", "HelpM2.aft", 0);
+            gArtFile = sc.aAfiReadM("FileName", "HelpM2.art", 0);
             gApliCode = sc.aAfiReadM("ApliCodeName", "F000", 0);
             // 外部汎用テーブルファイル（Tmpフォルダー）の削除（後始末）
             sc.FileDelete(Temp + "HelpForm.tmp");
@@ -318,11 +318,9 @@ namespace F016
             string T_CODE;
             string FCODE;
             string IMGJUST;
-            string oldT;
             Font SelectFont = null;
             int Xadd = 15;  //余白（幅）
             int Yadd = 10;  //余白（高さ）
-            oldT = "";
             int YTWin = 0;
             int gg = 0;
             int i;
@@ -334,7 +332,6 @@ namespace F016
                 T_CODE = "";
                 FCODE = "";
                 IMGJUST = "";
-                oldT = "";
                 SelectFont = Font9;
                 YTWin = CH;
                 // 標準色
