@@ -771,14 +771,6 @@ namespace F016 {
 				checkCopyMoji2.Checked=false;
 			}
 
-			vStr=sc.aAfiReadM("JplusChk2","Off",0);
-			if(vStr=="On"){
-				checkCopyMoji2.Checked=true;
-				panelCopyMoji.Enabled=true;
-			}else{
-				checkCopyMoji2.Checked=false;
-			}
-
 			intVal=sc.aAfiReadN("JplusOp","1",2);
 			switch(intVal){
 				case 2:
