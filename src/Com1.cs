@@ -1271,16 +1271,16 @@ namespace Com1
 			sz = DbNewReadLine(si, gFname);
 			//========================================================
 			//  使用フラグ + 連番
-			int ef26 = 1;
+			int iPos = 1;
 			
-			string sFlag = sc.aMidB(sz, ef26, 1);
+			string sFlag = sc.aMidB(sz, iPos, 1);
             if (sFlag != "1")
 			{
 				return "";
 			}
 
-			ef26 = 2;
-			sz2 = sc.aMidB(sz, ef26, 4);
+			iPos = 2;
+			sz2 = sc.aMidB(sz, iPos, 4);
 			return sz2;
 		}
 		

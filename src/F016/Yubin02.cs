@@ -1828,15 +1828,15 @@ namespace F016
 		// ***************************************************************************
 		private void sub_AddList3(int SubGoukei, ref int GaitouSu)
 		{
-			int w25 = 0;
+			int wRecNo = 0;
 			string L3 = "";
 			for(int i = 1 ; i <= SubGoukei; i++) {
-				w25 = sf.SubFileSimpGetData(i);
-				sf.DbDataGet(w25,gFildD);
+				wRecNo = sf.SubFileSimpGetData(i);
+				sf.DbDataGet(wRecNo,gFildD);
 				if(gFildD[4] == ""){			//字丁目の場合には、直前の該当字丁目まで遡る。
 					for(int k = 1 ; k <= 5; k++) { 
-						w25--;		//DB レコード番号
-						string t = sf.DbDataGet(w25,gFildD);	//EOF の判定
+						wRecNo--;		//DB レコード番号
+						string t = sf.DbDataGet(wRecNo,gFildD);	//EOF の判定
 						if(t != "1"){
 							break;	//中止して次の人を見る
 						}else{
@@ -1861,7 +1861,7 @@ namespace F016
 					}else{									//市郡検索
 						L3 = sc.aRightSpaOverCut(gFildD[4],8) + " " + sc.aLeftB(gFildD[6], 24).TrimEnd();		//Ydata
 					}
-					string w = gFiletype + sc.aLeftZeroInt(w25,6);
+					string w = gFiletype + sc.aLeftZeroInt(wRecNo,6);
 					listBox3.Items.Add(sc.aRightSpaOverCut(L3,100) + sc.aRightSpaOverCut(gFildD[2],7) + w + "ken");
 				}
 			}			
@@ -2223,9 +2223,9 @@ namespace F016
 			sc.aAfiSet(gArcInfoFolder, "MainInfo.Afi",15);
 			string strMess = "";
 			string strMess1 = "";
-			int n25 = 0;
-			n25 = sc.aAfiReadN("FormColor","w3",2);
-			switch( n25 ) {
+			int wNum = 0;
+			wNum = sc.aAfiReadN("FormColor","w3",2);
+			switch( wNum ) {
 				case 2 :	this.BackgroundImage = pictureBox2.Image; break;
 				case 3 :	this.BackgroundImage = pictureBox3.Image; break;
 				case 4 :	this.BackgroundImage = pictureBox4.Image; break;
@@ -2234,7 +2234,7 @@ namespace F016
 				case 7 :	this.BackgroundImage = pictureBox7.Image; break;
 				default :	this.BackgroundImage = pictureBox1.Image; break;
 			}
-			switch( n25 ) {
+			switch( wNum ) {
 				case 4 :	labelMini1.Image = label_IconImage4.Image; break;
 				case 5 :	labelMini1.Image = label_IconImage5.Image; break;
 				default : labelMini1.Image = label_IconImage1.Image; break;
@@ -2258,10 +2258,10 @@ namespace F016
 			toolTip1.SetToolTip(buttonYu,strMess1+"のコピー");  //コピー貼り付けバルーンヘルプ
 
 			//〒ボタン 区切り文字
-			n25 = sc.aAfiReadN("JplusOp","w1",2);
-			if (n25 < 1) { n25 = 1; }
-			if (n25 > 5) { n25 = 5; }
-			gJyushyoPlasOp = n25;
+			wNum = sc.aAfiReadN("JplusOp","w1",2);
+			if (wNum < 1) { wNum = 1; }
+			if (wNum > 5) { wNum = 5; }
+			gJyushyoPlasOp = wNum;
 
 			//OP-04-01 リストを他ソフトとリンクする
 			strMess = sc.aAfiReadM("ListRen","wOn",0);
@@ -2287,10 +2287,10 @@ namespace F016
 			strMess = sc.aAfiReadM("AutoMini","wOff",0);
 			gAutoMini = 0;
 			if(strMess == "On") { gAutoMini = 1; }
-			n25 = sc.aAfiReadN("Opacity","w100",0);
-			if (n25 < 20) { n25 = 20; }
-			if (n25 > 100) { n25 = 100; }
-			gOpacitySet = n25;
+			wNum = sc.aAfiReadN("Opacity","w100",0);
+			if (wNum < 20) { wNum = 20; }
+			if (wNum > 100) { wNum = 100; }
+			gOpacitySet = wNum;
 		}
 
 		// ***************************************************************************
