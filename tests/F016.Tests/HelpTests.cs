@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using F016;
 using Xunit;
 
-// The help viewer X_Help2 (H1-H3): it reads the request Set01 leaves in HelpForm.tmp, then draws the .art file.
+// The help viewer X_Help2: it reads the request Set01 leaves in HelpForm.tmp, then draws the .art file.
 [Collection("UI")]
 public class HelpTests
 {
@@ -46,7 +46,7 @@ public class HelpTests
 	}
 
 	[Fact]
-	public void H1_ShowsHelpM2_TaggedLinesAndLinkLabels()
+	public void ShowsHelpM2_TaggedLinesAndLinkLabels()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -76,7 +76,7 @@ public class HelpTests
 	}
 
 	[Fact]
-	public void H2_MissingOrForeignHelpFile_ShowsTheErrorText()
+	public void MissingOrForeignHelpFile_ShowsTheErrorText()
 	{
 		Ui.Fresh();
 		string dir = Path.Combine(Ui.Home, "art") + Path.DirectorySeparatorChar;
@@ -100,7 +100,7 @@ public class HelpTests
 	}
 
 	[Fact]
-	public void H3_DragWheelAndRightClickReload_ClosingFreesTheMark()
+	public void DragWheelAndRightClickReload_ClosingFreesTheMark()
 	{
 		Ui.Fresh();
 		Com1.zClasSc sc = new Com1.zClasSc();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using F016;
 using Xunit;
 
-// The settings dialog (T1-T5) and the licence information (H4), through the forms' own handlers.
+// The settings dialog and the licence information, through the forms' own handlers.
 [Collection("UI")]
 public class SetTests
 {
@@ -18,7 +18,7 @@ public class SetTests
 	}
 
 	[Fact]
-	public void T1_ShowsTheSettings_UpdateSavesThemForYubin02_CloseSavesNothing()
+	public void ShowsTheSettings_UpdateSavesThemForYubin02_CloseSavesNothing()
 	{
 		Ui.Fresh();
 		Ui.Settings("FormColor", "5", "TopMost", "On", "JplusChk1", "On", "JplusOp", "3", "ListRen", "Off", "AplRen", "On",
@@ -65,7 +65,7 @@ public class SetTests
 	}
 
 	[Fact]
-	public void T2_OpacityBox_SwallowsEnterAndKeepsTwentyToHundred()
+	public void OpacityBox_SwallowsEnterAndKeepsTwentyToHundred()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -89,7 +89,7 @@ public class SetTests
 	}
 
 	[Fact]
-	public void T3_WithoutARegisteredLicence_CopyOptionsOffAndTheLicenceButtonResetsTheKey()
+	public void WithoutARegisteredLicence_CopyOptionsOffAndTheLicenceButtonResetsTheKey()
 	{
 		Ui.Fresh();
 		List<string> asked = new List<string>();
@@ -120,7 +120,7 @@ public class SetTests
 	}
 
 	[Fact]
-	public void T4_StartIconCopiedToTheDesktop_ExeNameToTheClipboard()
+	public void StartIconCopiedToTheDesktop_ExeNameToTheClipboard()
 	{
 		Ui.Fresh();
 		string lnk = Path.GetDirectoryName(Application.ExecutablePath) + Path.DirectorySeparatorChar + "F016.lnk";
@@ -149,7 +149,7 @@ public class SetTests
 	}
 
 	[Fact]
-	public void T5_H4_LicenceInformationShowsMainInfo_HelpOpensOnlyOnce()
+	public void LicenceInformationShowsMainInfo_HelpOpensOnlyOnce()
 	{
 		Ui.Fresh();
 		Ui.Settings("AplName", "全国郵便番号・読みがな辞典 - F016", "AplVer12", "F016.07.1019", "Copyright", "Copyright(C)サンプル工房 1995-2015．");

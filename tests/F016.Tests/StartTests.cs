@@ -7,7 +7,7 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void S1_Main_ShowsLicenceDialogThenTheDisabledMainWindow()
+	public void Main_ShowsLicenceDialogThenTheDisabledMainWindow()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();

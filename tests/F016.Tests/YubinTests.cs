@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using F016;
 using Xunit;
 
-// The main window's jobs (S2, Y1-Y7), begun behind the licence check on the built sample dictionary.
+// The main window's jobs, begun behind the licence check on the built sample dictionary.
 [Collection("UI")]
 public class YubinTests
 {
@@ -41,7 +41,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void S2_DictionaryLoad_FillsPrefecturesAndRestoresTheSavedState()
+	public void DictionaryLoad_FillsPrefecturesAndRestoresTheSavedState()
 	{
 		Ui.Fresh();
 		Ui.Settings("YuOption1", "2", "YuCheck1", "On", "YuKenIndex", "12", "FormLeft", "120", "FormTop", "5000");
@@ -71,7 +71,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void S2_MissingShortOrOtherVersionDictionary_DisablesTheWindowWithItsMessage()
+	public void MissingShortOrOtherVersionDictionary_DisablesTheWindowWithItsMessage()
 	{
 		Ui.Fresh();
 		string none = Dir("none");
@@ -99,7 +99,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y1_Browse_PrefectureCityTown_FillsYubinAndAddresses()
+	public void Browse_PrefectureCityTown_FillsYubinAndAddresses()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -128,7 +128,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y1_Offices_ListedWithTheirNameReadingAndAddress()
+	public void Offices_ListedWithTheirNameReadingAndAddress()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -160,7 +160,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y1_SortedCitiesAndContinuedEntries()
+	public void SortedCitiesAndContinuedEntries()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -180,7 +180,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y2_YubinSearch_FindsTheTownAndTheListsFollow()
+	public void YubinSearch_FindsTheTownAndTheListsFollow()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -204,7 +204,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y2_YubinSearch_WithoutListLink_OfficesAndNotFound()
+	public void YubinSearch_WithoutListLink_OfficesAndNotFound()
 	{
 		Ui.Fresh();
 		Ui.Settings("ListRen", "Off", "YuCheck4", "Off");
@@ -232,7 +232,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y3_NameSearch_CitiesAndTowns_DoubleClickOpensTheHit()
+	public void NameSearch_CitiesAndTowns_DoubleClickOpensTheHit()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -263,7 +263,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y3_NameSearch_ContinuationHitsEmptyAndNoneAndTypedDigits()
+	public void NameSearch_ContinuationHitsEmptyAndNoneAndTypedDigits()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -288,7 +288,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y3_NameSearch_OverFiveHundredHits_StopsWithItsMessage()
+	public void NameSearch_OverFiveHundredHits_StopsWithItsMessage()
 	{
 		Ui.Fresh();
 		string dir = Dir("many");
@@ -312,7 +312,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y4_CopyButtons_ClipboardAndLinkFile()
+	public void CopyButtons_ClipboardAndLinkFile()
 	{
 		Ui.Fresh();
 		Ui.Settings("JplusChk1", "On", "JplusChk2", "On", "JplusOp", "4", "AplRen", "On", "DragCopy", "Off");
@@ -335,7 +335,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y4_YubinButton_JoinsAndSeparators()
+	public void YubinButton_JoinsAndSeparators()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -358,7 +358,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y4_YubinButton_DragsTheCodeToADropTarget()
+	public void YubinButton_DragsTheCodeToADropTarget()
 	{
 		Ui.Fresh();
 		Ui.Settings("ClipCopy", "Off");
@@ -408,7 +408,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y5_SwapAndEnlarge()
+	public void SwapAndEnlarge()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -431,7 +431,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y6_Window_CompactDragOpacityColourClearAndClose()
+	public void Window_CompactDragOpacityColourClearAndClose()
 	{
 		Ui.Fresh();
 		Ui.Settings("FormColor", "4", "Opacity", "60", "AutoMini", "On", "AplRen", "On", "DragCopy", "Off");
@@ -478,7 +478,7 @@ public class YubinTests
 	}
 
 	[Fact]
-	public void Y7_SettingsButton_OpensSet01AndAppliesWhatItSaved()
+	public void SettingsButton_OpensSet01AndAppliesWhatItSaved()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();

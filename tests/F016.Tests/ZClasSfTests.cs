@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Com1;
 using Xunit;
 
-// Com1.zClasSf's public calls (L1-L14) on databases and files made in a temporary folder.
+// Com1.zClasSf's public calls on databases and files made in a temporary folder.
 [Collection("UI")]
 public class ZClasSfTests
 {
@@ -53,7 +53,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L1_CreateAndAddRecords()
+	public void CreateAndAddRecords()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();
@@ -94,7 +94,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L1_NewRecordLaterInABlockNotMadeYet_MakesTheBlock()
+	public void NewRecordLaterInABlockNotMadeYet_MakesTheBlock()
 	{
 		Ui.Fresh();
 		zClasSf sf = NewDb("l1b.db");
@@ -103,7 +103,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L2_ReadRecords_UsedUnusedDeletedAndBeyondTheFile()
+	public void ReadRecords_UsedUnusedDeletedAndBeyondTheFile()
 	{
 		Ui.Fresh();
 		zClasSf sf = NewDb("l2.db");
@@ -124,7 +124,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L3_IndexLookUps_ExactLooseFromAStartRecordRenbanAndUseFlags()
+	public void IndexLookUps_ExactLooseFromAStartRecordRenbanAndUseFlags()
 	{
 		Ui.Fresh();
 		zClasSf sf = NewDb("l3.db");
@@ -149,7 +149,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L3_ExactLookUp_AfterFullWidthTextAndPastAnEntryThatOnlyStartsWithIt()
+	public void ExactLookUp_AfterFullWidthTextAndPastAnEntryThatOnlyStartsWithIt()
 	{
 		Ui.Fresh();
 		zClasSf sf = NewDb("l3b.db");
@@ -161,7 +161,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L4_Delete_ClearsTheRecordAndItsIndex()
+	public void Delete_ClearsTheRecordAndItsIndex()
 	{
 		Ui.Fresh();
 		zClasSf sf = NewDb("l4.db");
@@ -176,7 +176,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L5_Checks_RenbanBlockAndDataId()
+	public void Checks_RenbanBlockAndDataId()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();
@@ -199,7 +199,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L6_Search_OrAndExactHeadTailBoth_OnTheDbAndOnTheResultList()
+	public void Search_OrAndExactHeadTailBoth_OnTheDbAndOnTheResultList()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -231,7 +231,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L6_L7_StopInterruptsASearchAndASort()
+	public void StopInterruptsASearchAndASort()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();
@@ -250,7 +250,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L7_Sort_MainOrSubList_AscendingOrReverse_TextOrNumeric()
+	public void Sort_MainOrSubList_AscendingOrReverse_TextOrNumeric()
 	{
 		Ui.Fresh();
 		Ui.Run(() =>
@@ -271,7 +271,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L8_ResultLists_DataTotalInfoIdAndAddData()
+	public void ResultLists_DataTotalInfoIdAndAddData()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();
@@ -323,7 +323,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L9_FileIO_WriteReadLinesBytesAndErrors()
+	public void FileIO_WriteReadLinesBytesAndErrors()
 	{
 		Ui.Fresh();
 		string dir = Folder("io");
@@ -355,7 +355,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L9_FileByteWrite_PutsTheBytesAtTheFilePosition()
+	public void FileByteWrite_PutsTheBytesAtTheFilePosition()
 	{
 		Ui.Fresh();
 		string f = Folder("io") + "c.bin";
@@ -369,7 +369,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L10_SharedFileLocking_LockUnlockAndNewRecord()
+	public void SharedFileLocking_LockUnlockAndNewRecord()
 	{
 		Ui.Fresh();
 		zClasSf sf = NewDb("l10.db");
@@ -402,7 +402,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L11_L12_CsvAndBase80_BothWays()
+	public void CsvAndBase80_BothWays()
 	{
 		zClasSf sf = new zClasSf();
 		string csv = sf.FileDataToCsv(3, new[] { "", "東京都", "新宿区,西新宿", "\"引用\"" });
@@ -424,7 +424,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L13_PerComputerStamp_OneComputerPerKey()
+	public void PerComputerStamp_OneComputerPerKey()
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();
@@ -445,7 +445,7 @@ public class ZClasSfTests
 	}
 
 	[Fact]
-	public void L14_SettingsFile_WrittenByEitherSideReadByTheOther()
+	public void SettingsFile_WrittenByEitherSideReadByTheOther()
 	{
 		Ui.Fresh();
 		string dir = Folder("afi");
