@@ -1775,7 +1775,7 @@ namespace Com1
                 {
                     KensakuFL = 11;
                     Jyouken = sc.aRightM(Jyouken, (Jyouken.Length - 1));
-                    iD9 = Jyouken.Length;
+                    iD9 = Jyouken.Trim().Length;
                 }
                 if (sTail == "*" || sTail == "＊")
                 {
@@ -1979,7 +1979,7 @@ namespace Com1
                                         s4 = sc2.LastIndexOf(sKen, StringComparison.Ordinal) + 1;
                                         if (s4 > 0)
                                         {
-                                            if (sc1.Length == (s4 + iD9 - 1))
+                                            if (sc2.Length == (s4 + iD9 - 1))
                                             {
                                                 svv = "1";
                                             }

@@ -211,6 +211,7 @@ public class ZClasSfTests
 			Assert.Equal(new[] { 1 }, Results(sf));
 			Assert.Equal(new[] { 2 }, Results(sf, sf.DbKensakuDb("新宿区新宿", "3", 3, 0, 1, 0)));
 			Assert.Equal(new[] { 1, 2 }, Results(sf, sf.DbKensakuDb("*新宿", "3", 3, 0, 1, 0)));
+			Assert.Equal(new[] { 1, 2 }, Results(sf, sf.DbKensakuDb("* 新宿", "3", 3, 0, 1, 0)));
 			Assert.Equal(new[] { 3 }, Results(sf, sf.DbKensakuDb("千代田*", "3", 3, 0, 1, 0)));
 			Assert.Equal(new[] { 5 }, Results(sf, sf.DbKensakuDb("*北区*", "3", 3, 0, 1, 0)));
 			Assert.Equal(new[] { 2, 3 }, Results(sf, sf.DbKensakuDb("新宿 千代田", "3", 1, 2, 2, 3)));
