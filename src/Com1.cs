@@ -2193,7 +2193,7 @@ namespace Com1
 
                     if (Main0_Sub1_FL == 1)
                     {
-                        sKey = Convert.ToString(ix).PadLeft(4, '0');
+                        sKey = Convert.ToString(ix).PadLeft(9, '0') + sKey;
                     }
                     sRec = sc.aLeftZeroInt(s1, 9);
                     Allf[ix - 1] = FildD[FildDimNo] + sKey + sRen + sRec + sG;

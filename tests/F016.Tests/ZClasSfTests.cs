@@ -268,6 +268,13 @@ public class ZClasSfTests
 			sf.DbKensakuDb("新宿 千代田", "3", 1, 0, 1, 0);
 			Assert.Equal(3, sf.DbSortFile(4, 1, 1, 1));
 			Assert.Equal(new[] { 2, 3, 1 }, Results(sf));
+			sf.DbKensakuDb("渋谷", "3", 1, 0, 1, 0);
+			sf.DbSortFile(3, 0, 1, 0);
+			string ren = "", aster = "";
+			string[] d = new string[10];
+			sf.DbDataGet(4, d);
+			sf.SubFileSimpGetDataA(1, ref ren, 1, ref aster);
+			Assert.Equal(d[0], ren);
 		});
 	}
 
