@@ -2298,14 +2298,16 @@ namespace Com1
         {
             try
             {
-                System.IO.FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-                StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
-                fs.Position = DbPosition;
-                sw.Write(Data1);
-                sw.Flush();
-                sw.Close();
-                fs.Close();
-                return "1";
+                using (System.IO.FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+                {
+                    StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.Default);
+                    fs.Position = DbPosition;
+                    sw.Write(Data1);
+                    sw.Flush();
+                    sw.Close();
+                    fs.Close();
+                    return "1";
+                }
             }
             catch (Exception )
             {
@@ -2332,11 +2334,13 @@ namespace Com1
         {
             try
             {
-                FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
-                fs.Position = DbPosition;
-                fs.Write(ByteData, 0, ByteData.Length);
-                fs.Close();
-                return "1";
+                using (FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+                {
+                    fs.Position = DbPosition;
+                    fs.Write(ByteData, 0, ByteData.Length);
+                    fs.Close();
+                    return "1";
+                }
             }
             catch (Exception )
             {

@@ -352,6 +352,8 @@ public class ZClasSfTests
 		sf.DbNewWrite("ABCDE\r\n", 0, f);
 		Assert.Equal("ABCDE", sf.DbNewReadLine(0, f));
 		Assert.Equal("CDE", sf.DbNewReadLine(2, f));
+		Assert.Equal("0", sf.DbNewWrite("x", -1, f));
+		new FileStream(f, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 		Assert.Equal("1", sf.FileByteWrite(Encoding.GetEncoding(932).GetBytes("バイト"), 0, dir + "b.bin"));
 		Assert.Equal("バイト", File.ReadAllText(dir + "b.bin", Encoding.GetEncoding(932)));
 		string missing = dir + "no/such/x.txt";
