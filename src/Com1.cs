@@ -2318,6 +2318,10 @@ namespace Com1
 		
 		public string DbNewReadLine(int DbPosition, string Fname)
 		{
+            if (!System.IO.File.Exists(Fname))
+            {
+                return null;
+            }
             System.IO.FileStream fs = new System.IO.FileStream(Fname, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read, System.IO.FileShare.Read);
                 StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);
                 string sz = "";
@@ -2367,6 +2371,10 @@ namespace Com1
         public string FileLineRead(ref int Position, string Fname)
         {
             string str = "";
+            if (!System.IO.File.Exists(Fname))
+            {
+                return null;
+            }
             FileStream fs = new FileStream(Fname,
                                     System.IO.FileMode.OpenOrCreate,
                                     System.IO.FileAccess.Read,
@@ -2396,7 +2404,7 @@ namespace Com1
                 string str = "";
 
                 FileStream fs = new FileStream(Fname,
-                                        System.IO.FileMode.OpenOrCreate,
+                                        System.IO.FileMode.Open,
                                         System.IO.FileAccess.Read,
                                         System.IO.FileShare.Read);
 

@@ -191,8 +191,10 @@ public class ZClasSfTests
 			Assert.False(sf.DbCheck_Renban10_BlockIchi());
 			File.WriteAllText(Ui.Home + "/db/noid.db", "no id\r\n");
 			Assert.False(sf.DbCheckIdTandoku("TestDb", Ui.Home + "/db/noid.db"));
+			Assert.False(sf.DbCheckIdTandoku("TestDb", Ui.Home + "/db/none.db"));
+			Assert.False(File.Exists(Ui.Home + "/db/none.db"));
 		}, Ui.Answer(shown));
-		Assert.Equal(3, shown.Count);
+		Assert.Equal(4, shown.Count);
 		Assert.StartsWith("データファイルのＩＤが異なります。", shown[0]);
 		Assert.StartsWith("DBファイルの連番管理データが異常です。", shown[1]);
 		Assert.Equal("データファイルのＩＤが見つかりません。", shown[2]);
