@@ -3216,7 +3216,7 @@ namespace Com1
                 }
             }
 
-            if (KeyData == "")
+            if (KeyData == "" || KeyData == "/*")
             {
                 MojiData = "";
                 return false;

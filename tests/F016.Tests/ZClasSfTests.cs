@@ -485,6 +485,9 @@ public class ZClasSfTests
 		}
 		Assert.Equal(new[] { "Name=東京都", "Empty=", "Flag=On", "Count=3" }, read);
 		Assert.Equal("End", File.ReadAllLines(dir + "Test.Afi").Last());
+		Assert.True(sf.aAfiall_WriteInit_Fdel());
+		sf.aAfiall_ReadInit();
+		Assert.False(sf.aAfiall_Read(ref key, ref value));
 
 		Assert.False(sf.aAfiall_Set(dir + "missing", "Test", 10));
 		Assert.False(sf.aAfiall_WriteInit_Fdel());
