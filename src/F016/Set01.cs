@@ -689,6 +689,7 @@ namespace F016 {
 		{
 			F016.X_CopyR f=new F016.X_CopyR();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void buttonHelp_Click(object sender, System.EventArgs e)

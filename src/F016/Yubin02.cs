@@ -1039,6 +1039,7 @@ namespace F016
 			}
 			Set01 frmSet01 = new Set01();
 			frmSet01.ShowDialog();
+			frmSet01.Dispose();
 			sub_AfiRead_Set();
 			this.Refresh();
 		}

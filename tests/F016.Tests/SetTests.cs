@@ -154,10 +154,12 @@ public class SetTests
 		Ui.Fresh();
 		Ui.Settings("AplName", "全国郵便番号・読みがな辞典 - F016", "AplVer12", "F016.07.1019", "Copyright", "Copyright(C)サンプル工房 1995-2015．");
 		List<string> labels = new List<string>();
+		Form copyR = null;
 		Ui.Run(() =>
 		{
 			Set01 s = Open();
 			Ui.Event(s, "buttonLicence_Click");
+			Assert.True(copyR.IsDisposed);
 			Ui.Event(s, "buttonHelp_Click");
 			Ui.Event(s, "buttonHelp_Click");
 			Application.DoEvents();
@@ -174,6 +176,7 @@ public class SetTests
 			{
 				return false;
 			}
+			copyR = f;
 			labels.AddRange(f.Controls.OfType<Label>().Select(l => l.Text));
 			Ui.Event(f, "buttonTojiru_Click");
 			return true;

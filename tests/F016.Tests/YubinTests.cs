@@ -482,11 +482,13 @@ public class YubinTests
 	{
 		Ui.Fresh();
 		List<string> shown = new List<string>();
+		Form set01 = null;
 		Ui.Run(() =>
 		{
 			Yubin02 f = Ui.OpenMain();
 			Assert.True(f.TopMost);
 			Ui.Event(f, "buttonSetumei_Click");
+			Assert.True(set01.IsDisposed);
 			Assert.Same(Ui.Get<PictureBox>(f, "pictureBox3").Image, f.BackgroundImage);
 			Assert.False(f.TopMost);
 			Assert.Equal(1, Ui.Get<int>(f, "gJyushyoPlas1"));
@@ -497,6 +499,7 @@ public class YubinTests
 			{
 				return false;
 			}
+			set01 = s;
 			shown.Add(s.Text);
 			Ui.Get<RadioButton>(s, "radioFcolor3").Checked = true;
 			Ui.Get<CheckBox>(s, "checkTopMost").Checked = false;
