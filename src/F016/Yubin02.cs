@@ -838,7 +838,7 @@ namespace F016
 			string ApliExeFolder = sc.GetApliExeFolderPath();	//exe フォルダはフォルダのみ取得 文末は \ 取っています。
 			ApliExeFolder = sc.aMojiDelSitei(ApliExeFolder, @"\");
 			if(sc.aLenM(ApliExeFolder) > 60){
-				sc.aLeftM(ApliExeFolder, 60);
+				ApliExeFolder = sc.aLeftM(ApliExeFolder, 60);
 			}
 			var mutex = new System.Threading.Mutex(false, ApliExeFolder);	//exeフォルダまでを排他名称とする。
 			if(mutex.WaitOne(0, false)){
